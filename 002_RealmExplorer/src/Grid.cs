@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class Grid : MonoBehaviour {
+
+	
+	
+	public GameObject plane;
+	
+	public int width = 1; //Width of the grid in planes
+	public int height = 1; //Height...
+	
+	private GameObject[,] grid;
+	
+	void Awake() {
+		// The array is fixed at 50 by 50, so width or height above 50 throws when indexing.
+		grid = new GameObject[50, 50];
+		for(int i=0; i < width; i++) {			
+			Vector3 pos = new Vector3();
+			pos.x = i;		
+			for(int j=0; j < height; j++) {
+				pos.z = j;
+				// Planes sit one unit apart on X and Z, each named after its position.
+				grid[i,j] = GameObject.Instantiate(plane,pos,plane.transform.rotation) as GameObject;
+				grid[i,j].name = pos.ToString();
+			}
+		}
+	}
+	
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,25 @@
+using System.ServiceModel;
+using RealmExplorer.Server;
+using RealmExplorer.Server.ServiceContracts;
+
+
+namespace RealmExplorer.Server.Administration
+{
+	/// <summary>
+	/// Links an account name to a ServerAdminRole.
+	/// </summary>
+	public class GameAdmin
+	{
+		public string AccountName
+		{
+			get;
+			set;
+		}
+		
+		public ServerAdminRole Role
+		{
+			get;
+			set;
+		}
+	}
+}

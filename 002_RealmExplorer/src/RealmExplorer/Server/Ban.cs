@@ -1,0 +1,25 @@
+using System.ServiceModel;
+using RealmExplorer.Server;
+using RealmExplorer.Server.ServiceContracts;
+
+
+namespace RealmExplorer.Server
+{
+	/// <summary>
+	/// Ban record holding the banned username and the reason given.
+	/// </summary>
+	public class Ban
+	{
+		public string Username
+		{
+			get;
+			set;
+		}
+		
+		public string Reason
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using Artemis;
+using RealmExplorer.Rpg.Common;
+using RealmExplorer.Rpg.Geometry;
+
+
+namespace RealmExplorer.Server.Components.Inventory
+{
+    /// <summary>
+    /// Empty marker component with no data.
+    /// </summary>
+    public class UnEquipped : Component
+    {
+    }
+}
