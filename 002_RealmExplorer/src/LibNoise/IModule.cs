@@ -55,5 +55,13 @@ namespace LibNoise
             // The base value is 0; subclasses override it to produce their noise.
             return 0;
         }
+
+        /// <summary>
+        /// Value at the given position, without recording biome names
+        /// </summary>
+        public double GetValue(double x, double y, double z)
+        {
+            return GetValue(x, y, z, null);
+        }
     }
 }
