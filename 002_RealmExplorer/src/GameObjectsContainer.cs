@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Noise;
 using TerrainEngine;
 
 #region Pools

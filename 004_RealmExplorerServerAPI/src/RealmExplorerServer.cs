@@ -109,9 +109,8 @@ namespace RealmExplorer.Server.API
                 return false;
             }
 
-            // Starting a folder path hands it to the shell, which opens it in the file explorer;
-            // the returned process is discarded.
-            _ = Process.Start(realmId > 0 ? GetRealmFolder(realmId) : RealmDataManager.ServerStorageInfo.RealmsFolder);
+            // The folder is handed to the desktop, which opens it in the file explorer.
+            OpenFolder(realmId > 0 ? GetRealmFolder(realmId) : RealmDataManager.ServerStorageInfo.RealmsFolder);
             return true;
         }
 
@@ -127,8 +126,18 @@ namespace RealmExplorer.Server.API
 
             // Returns false when the folder is absent instead of letting the shell report an
             // error.
-            _ = Process.Start(RealmDataManager.ServerStorageInfo.ScriptsFolder);
+            OpenFolder(RealmDataManager.ServerStorageInfo.ScriptsFolder);
             return true;
+        }
+
+        /// <summary>
+        /// Hands a folder to the desktop: on Windows the shell opens a started folder path; under
+        /// Mono on Linux a folder path cannot be started, so xdg-open is given it. The returned
+        /// process is discarded.
+        /// </summary>
+        private static void OpenFolder(string folder)
+        {
+            _ = Environment.OSVersion.Platform == PlatformID.Unix ? Process.Start("xdg-open", "\"" + folder + "\"") : Process.Start(folder);
         }
     }
 }

@@ -92,5 +92,10 @@ namespace RealmExplorer.Network {
 
 		// Terrain
 		Terrain_Create = 100,
+
+		// Entity removal and the server's streams
+		RemoveEntity = 110,
+		DeleteComponent,
+		GenericMessage,
 	}
 }

@@ -7,6 +7,7 @@ namespace RealmExplorer.Network
   {
     public const int ReliableUnodered = 0;
     public const int Connection       = 1;
+    public const int Authentication   = Connection;
     public const int GameObject       = 2;
     public const int Terrain          = 3;
     public const int Chat             = 4;

@@ -439,11 +439,11 @@ namespace TerrainEngine
 
                                 // Reaching air ends the column, as all higher voxels are empty
                                 // too.
-                                if (Volume <= 0f && Depth > -1f)
+                                if (Volume <= 0f)
                                 {
                                     // Only waterfall columns above Height0Y+1 put a single water
-                                    // voxel on the surface before stopping.
-                                    if (!(this.GenerateWaterfall && isWater && k != Block.VoxelCountY && VoxelHeight > Height0Y + 1))
+                                    // voxel on the surface (the first air voxel) before stopping.
+                                    if (!(Depth > -1f && this.GenerateWaterfall && isWater && k != Block.VoxelCountY && VoxelHeight > Height0Y + 1))
                                     {
                                         break;
                                     }

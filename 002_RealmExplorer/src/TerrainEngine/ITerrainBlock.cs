@@ -326,7 +326,7 @@ namespace TerrainEngine {
             return false;
         }
 
-        public virtual VectorI3 GetVoxelFromWorldPosition(Vector3 WorldPosition, bool Remove)
+        public virtual VectorI3 GetVoxelFromWorldPosition(Vector3 WorldPosition, bool Remove = false)
         {
             return (VectorI3)((WorldPosition - this.WorldPosition) / Information.Scale);
         }
@@ -738,7 +738,7 @@ namespace TerrainEngine {
         public Vector3 GetTopLowerOrUpperHeight(int x, int y, int z, byte Type)
         {
             ITerrainBlock Block = null;
-            return GetLowerOrUpperHeight(ref Block, x, y, z, ref Type);
+            return GetTopLowerOrUpperHeight(ref Block, x, y, z, ref Type);
         }
 
         public Vector3 GetTopHeight(ref ITerrainBlock Block, Vector3 Position, ref byte Type, object CustomData = null)

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Artemis.Utils;
+using ByteData = TerrainEngine.ByteDatas.ByteData;
 
 namespace TerrainEngine {
 	/// <summary>

@@ -250,9 +250,9 @@ namespace TerrainEngine
             // above it is 4*256 + 5*16 + 1 = 1105.
             var Final = CKChunks[Data][(x % Informations.VoxelPerChunkX) * Informations.VoxelPerChunkY * Informations.VoxelPerChunkZ + (y % Informations.VoxelPerChunkY) * Informations.VoxelPerChunkZ + (z % Informations.VoxelPerChunkZ)];
             // Packing: bits 0-6 are Type, bits 7-13 are Texture and bits 14-15 are Orientation.
-            // The shifts act on an int, so the upper bits are dropped by the 25-bit right shift.
-            Type = (byte)((Final << 25) >> 25);
-            Texture = (byte)((Final << 18) >> 25);
+            // The shifts act on a uint, so the upper bits are dropped by the 25-bit right shift.
+            Type = (byte)(((uint)Final << 25) >> 25);
+            Texture = (byte)(((uint)Final << 18) >> 25);
             Orientation = (byte)(Final >> 14);
             return Type;
         }

@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
-using RealmExplorer.Server;
 using System.Threading;
 using UnityEngine;
 using System.Xml.Serialization;
-using RealmExplorer.P2P;
-using RealmExplorer.P2P.Message;
-using RealmExplorer.P2P.Packet;
-using RealmExplorer.P2P.Classes;
 
 namespace TerrainEngine
 {
@@ -127,7 +122,7 @@ namespace TerrainEngine
     	 * Stop the Server and Save World if SaveWorld is TRUE
     	 *
     	 */
-        public void Stop(bool SaveWorld)
+        public void Stop(bool SaveWorld = true)
         {
             if (SaveWorld)
             {

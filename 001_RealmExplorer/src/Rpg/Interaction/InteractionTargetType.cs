@@ -15,5 +15,12 @@ namespace RealmExplorer.Rpg.Interaction {
 		Rock = 3,
 		Terrain = 4,
 		None = 5,
+
+		// Targets of an actor's action
+		Actor = 6,
+		TerrainObject = 7,
+		TerrainObjectSurface = 8,
+		Position = 9,
+		Entity = 10,
 	}
 }

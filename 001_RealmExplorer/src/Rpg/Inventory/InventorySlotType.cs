@@ -62,5 +62,19 @@ namespace RealmExplorer.Rpg.Inventory {
 		public const byte Backpack = 43;
 		public const byte BeltPouch = 44;
 		public const byte Neck = 45;
+
+		// Equipment slots of the server's character template
+		public const byte HeadAccessory = 46;
+		public const byte Body = 47;
+		public const byte BodyAccessory = 48;
+		public const byte Hands = 49;
+		public const byte Arms = 50;
+		public const byte Waist = 51;
+		public const byte Feet = 52;
+		public const byte Back = 53;
+		public const byte Hand = 54;
+		public const byte Shoulder = 55;
+		public const byte Wrist = 56;
+		public const byte Tool = 57;
 	}
 }

@@ -20,11 +20,9 @@ using System.Xml.Serialization;
 using RealmExplorer.Server.Network.Messaging.Handlers;
 using TerrainEngine;
 using RealmExplorer.Rpg.Characters;
-using RealmExplorer.Rpg.Items.Common.Templates;
 using RealmExplorer.Rpg.Items.Crafting;
 using System.Threading.Tasks;
 using System.Diagnostics;
-using RealmExplorer.Server.Commands.ServerCommands;
 using RealmExplorer.Server.Data;
 using RealmExplorer.Server.Administration;
 
@@ -327,7 +325,7 @@ namespace RealmExplorer.Server
                     if (Settings.PublishToServerList)
                     {
                         Logger.Log("Publishing server to server list...");
-                        NetworkProcessor.RegisterServerWithGameService(GameInfo.GameId, GameInfo.AppVersion);
+                        NetworkProcessor.RegisterServerWithGameService(GameInfo.GameId, GameInfo.Version);
                     }
                 }
                 catch (Exception e)
@@ -356,7 +354,7 @@ namespace RealmExplorer.Server
 Settings.ServerName,
 (NetworkProcessor.Server.Connections.Select(s => s.Tag).OfType<Player>().Count()),
 Settings.MaxClients,
-GameInfo.AppVersion);
+GameInfo.Version);
         }
 
         private void SetupGameProcessingSystems()
@@ -650,7 +648,7 @@ GameInfo.AppVersion);
                     RealmDal.Save();
                     RealmDataManager.SaveRealm(Settings);
                     TerrainServer.SaveAll();
-                    NetworkProcessor.UpdateGameService();
+                    NetworkProcessor.UpdateGameService(60 * 2);
                     // ForceSave is cleared after the save so one request causes exactly one extra
                     // save; a request set during the save itself is lost.
                     Settings.ForceSave = false;

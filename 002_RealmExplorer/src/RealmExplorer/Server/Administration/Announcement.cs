@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using RealmExplorer.Server;
-using RealmExplorer.Server.ServiceContracts;
 
 
 namespace RealmExplorer.Server.Administration

@@ -194,7 +194,7 @@ namespace RealmExplorer.Server.Administration
 			var realmFolders = Directory.GetDirectories(ServerStorageInfo.RealmsFolder);	
 			IEnumerable<Settings> realms =
 				realmFolders.Where(realm => File.Exists(Path.Combine(realm, "Settings.xml")))	//Get Realm Directories with a Settings file in them
-				.Select(realm => int.Parse(realm.Substring(realm.LastIndexOf('\\') + 1)))	//Convert the Path to the realms to a RealmId
+				.Select(realm => int.Parse(Path.GetFileName(realm)))	//Convert the Path to the realms to a RealmId
 				.Select(realmId => LoadSettings(realmId));									//Load the Settings from disk
 			
 			foreach (var realm in realms)

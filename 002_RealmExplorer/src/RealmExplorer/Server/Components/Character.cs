@@ -4,17 +4,14 @@ using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
 using Lidgren.Network;
 
-using RealmExplorer.Models;
 using RealmExplorer.Rpg.Characters;
 
 using RealmExplorer.Rpg.Common;
 
 using Artemis;
 using RealmExplorer.Network;
-using RealmExplorer.Rpg.Combat;
 using RealmExplorer.Rpg.Items.Crafting;
 using RealmExplorer.Server.Extensions;
-using RealmExplorer.Server.Utilities;
 using System.Xml.Serialization;
 
 namespace RealmExplorer.Server.Components
@@ -89,7 +86,7 @@ namespace RealmExplorer.Server.Components
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.Character;
+            return MessageHeaders.ComponentCharacter;
         }
 
         /// <summary>

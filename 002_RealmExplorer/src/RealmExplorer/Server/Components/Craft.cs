@@ -8,7 +8,6 @@ using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
 using Lidgren.Network;
 
-using RealmExplorer.Models;
 
 using Artemis;
 using System.Collections.Generic;
@@ -79,7 +78,7 @@ namespace RealmExplorer.Server.Components
         public void NetworkUpdate(NetIncomingMessage msg)
         {
 			Action.ActionType = (CraftActionType)msg.ReadByte();
-			if(Action.ActionType == CraftActionType.Queue) {
+			if(Action.ActionType == CraftActionType.CraftItem) {
 
 				ushort itemId = msg.ReadUInt16();
 				string itemTemplateName = EntityLayer.GetTemplateName(itemId);
@@ -122,7 +121,7 @@ namespace RealmExplorer.Server.Components
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.Craft;
+            return MessageHeaders.ComponentCraft;
         }
     }
 }

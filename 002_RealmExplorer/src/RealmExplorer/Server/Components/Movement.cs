@@ -89,7 +89,7 @@ namespace RealmExplorer.Server.Components
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.UpdateMovement;
+            return MessageHeaders.ComponentMovement;
         }
 
         public OutgoingMessage NetworkSerialize(INetworkProcessor networkProcessor)

@@ -1,30 +1,15 @@
 using System;
 using Artemis;
 using RealmExplorer.Rpg.Characters;
-using RealmExplorer.Server.Components.Automatable;
 using RealmExplorer.Server.Components.Effects;
 using RealmExplorer.Server.Components.Items;
-using RealmExplorer.Server.Components.Movables;
-using RealmExplorer.Server.Components.Physics;
-using RealmExplorer.Server.Components.Tasks;
-using RealmExplorer.Server.Components.Visual;
-using RealmExplorer.Server.Components.Zone;
-using RealmExplorer.Server.Processors;
-using RealmExplorer.Server.Processors.Visual;
 using RealmExplorer.Rpg.Common;
-using RealmExplorer.Server.Utilities;
-using RealmExplorer.Server.Configuration;
 using RealmExplorer.Server.Network.Messaging;
-using RealmExplorer.Server.Repository;
 using RealmExplorer.Server.Scripting;
-using RealmExplorer.Server.Scripting.ScriptFactories.DynamicTree;
 using RealmExplorer.Utilities;
 using System.Xml.Serialization;
 using Lidgren.Network;
-using RealmExplorer.Components.Character;
 using RealmExplorer.Network;
-using RealmExplorer.Rpg.Geometry;
-using RealmExplorer.Rpg.Structures;
 
 
 namespace RealmExplorer.Server.Components

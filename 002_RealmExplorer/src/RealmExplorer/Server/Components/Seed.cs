@@ -1,6 +1,4 @@
 using RealmExplorer.Components;
-using RealmExplorer.Components.Info;
-using RealmExplorer.Server.Components.Movables;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Rpg.Common;

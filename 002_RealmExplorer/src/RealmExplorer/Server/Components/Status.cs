@@ -8,7 +8,6 @@ using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Rpg.Characters;
 using RealmExplorer.Network;
-using RealmExplorer.Rpg.Geometry;
 using System.Xml.Serialization;
 using RealmExplorer.Components;
 
@@ -108,7 +107,7 @@ namespace RealmExplorer.Server.Components
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.UpdateStatus;
+            return MessageHeaders.ComponentStatus;
         }
 
         #endregion

@@ -9,7 +9,6 @@ using RealmExplorer.Rpg.Common;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Utilities;
-using RealmExplorer.Utilities.Attributes;
 
 namespace RealmExplorer.Server.Components
 {
@@ -45,7 +44,7 @@ namespace RealmExplorer.Server.Components
 
 		public MessageHeaders GetMessageHeader()
 		{
-			return MessageHeaders.Style;
+			return MessageHeaders.ComponentStyle;
 		}
 
 		public Style()

@@ -6,7 +6,6 @@ using RealmExplorer.Components;
 using RealmExplorer.Network;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
-using RealmExplorer.Utilities.Attributes;
 
 namespace RealmExplorer.Server.Components
 {
@@ -103,7 +102,7 @@ namespace RealmExplorer.Server.Components
 
 		public MessageHeaders GetMessageHeader()
 		{
-			return MessageHeaders.Time;
+			return MessageHeaders.ComponentTime;
 		}
 
 		/// <summary>

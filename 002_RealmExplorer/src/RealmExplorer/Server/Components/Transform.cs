@@ -6,7 +6,6 @@ using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Network;
 using RealmExplorer.Components;
 using RealmExplorer.Server.Network;
-using RealmExplorer.Utilities.Attributes;
 using System.Xml.Serialization;
 
 namespace RealmExplorer.Server.Components
@@ -69,7 +68,7 @@ namespace RealmExplorer.Server.Components
 
 		public MessageHeaders GetMessageHeader()
 		{
-			return MessageHeaders.Transform;
+			return MessageHeaders.ComponentTransform;
 		}
 
 		public RealmExplorer.Server.Network.Messaging.OutgoingMessage NetworkSerialize(INetworkProcessor networkProcessor)

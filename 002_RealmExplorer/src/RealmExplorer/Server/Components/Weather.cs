@@ -7,7 +7,6 @@ using Artemis;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
 using Lidgren.Network;
-using RealmExplorer.Utilities.Attributes;
 
 namespace RealmExplorer.Server.Components
 {
@@ -26,6 +25,9 @@ namespace RealmExplorer.Server.Components
 		public float ProbabilityModifier { get; set; }
 		public List<WeatherState> CurrentWeather { get; set; }
 		public bool CurrentWeatherSystemInitialized { get; set; }
+		// The weather tables are built by Initialize, so they are not stored (reading them back would
+		// append a second copy to the tables the constructor made).
+		[System.Xml.Serialization.XmlIgnore]
 		public List<WeatherPattern> Patterns { get; set; }
 		public float HoursPerState { get; set; }
 		public int MinutesPerState { get; set; }
@@ -428,7 +430,7 @@ namespace RealmExplorer.Server.Components
 
 		public MessageHeaders GetMessageHeader()
 		{
-			return MessageHeaders.Weather;
+			return MessageHeaders.ComponentWeather;
 		}
 	}
 

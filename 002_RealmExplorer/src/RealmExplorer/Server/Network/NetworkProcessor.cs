@@ -470,7 +470,7 @@ namespace RealmExplorer.Server.Network
 
         public void SendDisconnect(NetConnection connection, DisconnectReason message)
         {
-            var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Disconnect);
+            var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.DisconnectReason);
             outMsg.Message.Write((byte)message);
             SendMessage(outMsg.Message, connection, outMsg.DeliveryMethod, outMsg.SequenceChannel);
 
@@ -486,7 +486,7 @@ namespace RealmExplorer.Server.Network
         {
             if (client != null)
             {
-                var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Kick);
+                var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.KickPlayer);
                 outMsg.Message.Write(reason);
                 outMsg.CustomRecipients.Add(client);
                 SendMessage(outMsg, false);
@@ -508,7 +508,7 @@ namespace RealmExplorer.Server.Network
         {
             if (client != null)
             {
-                var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Banned);
+                var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.BanPlayer);
                 outMsg.Message.Write(reason);
                 outMsg.CustomRecipients.Add(client);
                 SendMessage(outMsg, false);
@@ -604,36 +604,36 @@ namespace RealmExplorer.Server.Network
         public SessionVerficiationResponse VerifySession(IGameServerService client, Guid sessionId)
         {
             if(Settings.Type == ServerType.SinglePlayer)            
-                return new SessionVerficiationResponse{VerificationCode = SessionResponseCode.Success, Verified = true, Username = "singleplayer"};
+                return new SessionVerficiationResponse{VerificationCode = SessionResponseCode.Enabled, Verified = true, Username = "singleplayer"};
 
 
             var response = client.VerifySession(sessionId);
 
-            if (response.VerificationCode != SessionResponseCode.Success)
+            if (response.VerificationCode != SessionResponseCode.Enabled)
             {
                 response.KickReason = "Failed to validate user session.";
 
                 switch (response.VerificationCode)
                 {
-                    case SessionResponseCode.AccountNotVerified:
+                    case SessionResponseCode.NotVerified:
                         response.KickReason = string.Format("Account for user \"{0}\" is not verified.", response.Username);
                         break;
-                    case SessionResponseCode.AccountLocked:
+                    case SessionResponseCode.Locked:
                         response.KickReason = string.Format("Account for user \"{0}\" is locked.", response.Username);
                         break;
-                    case SessionResponseCode.AccountBaned:
+                    case SessionResponseCode.Banned:
                         response.KickReason = string.Format("Account for user \"{0}\" is banned.", response.Username);
                         break;
-                    case SessionResponseCode.SessionExpired:
+                    case SessionResponseCode.Expired:
                         response.KickReason = string.Format("Session for user \"{0}\" is expired.", response.Username);
                         break;
-                    case SessionResponseCode.LicenseNotEnabled:
+                    case SessionResponseCode.DisabledLicense:
                         response.KickReason = string.Format("License for user \"{0}\" is not enabled.", response.Username);
                         break;
-                    case SessionResponseCode.SessionInvalid:
+                    case SessionResponseCode.InvalidSession:
                         response.KickReason = string.Format("Session is invalid.");
                         break;
-                    case SessionResponseCode.UserInvalid:
+                    case SessionResponseCode.InvalidUser:
                         response.KickReason = string.Format("User  is invalid.");
                         break;
                 }
@@ -753,7 +753,7 @@ namespace RealmExplorer.Server.Network
                     sequence++;
 
                     sequenceMessage.Message = Server.CreateMessage();
-                    sequenceMessage.Message.Write((byte)MessageHeaders.Sequence);
+                    sequenceMessage.Message.Write((byte)MessageHeaders.LoadProgress);
                     sequenceMessage.Message.Write(sequence);
                     sequenceMessage.Message.Write(sequenceTotal);
 
@@ -915,7 +915,7 @@ namespace RealmExplorer.Server.Network
                                     {
                                         var response = VerifySession(client, player.SessionId);
 
-                                        if (!response.Verified || response.VerificationCode != SessionResponseCode.Success)
+                                        if (!response.Verified || response.VerificationCode != SessionResponseCode.Enabled)
                                         {
                                             SendDisconnect(player.Connection, DisconnectReason.Forced);
                                             return;
@@ -1215,7 +1215,7 @@ namespace RealmExplorer.Server.Network
         {
             if (player == null) return;
 
-            var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 4, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Action);
+            var outMsg = CreateMessage(NetDeliveryMethod.ReliableOrdered, 4, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.ActionMessage);
 
             outMsg.Message.Write(message);
             outMsg.Message.Write(sound);

@@ -4,11 +4,11 @@ using System.Linq;
 using Artemis;
 using Artemis.Attributes;
 using RealmExplorer.Rpg.Items.Crafting;
+using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Interactions;
 using RealmExplorer.Server.Components.Inventory;
 using RealmExplorer.Server.Components.Items;
-using RealmExplorer.Server.Components.Technologies;
 using RealmExplorer.Server.Network.Messaging;
 
 namespace RealmExplorer.Server.Systems
@@ -53,7 +53,7 @@ namespace RealmExplorer.Server.Systems
 			// Slots whose item id has no matching entity with Identity and Item are dropped rather
 			// than failing.
 			var items =
-				inventory.InventorySlots.Where(s => (s.SlotType == InventorySlotType.Inventory || s.SlotType == InventorySlotType.Quickbar) && s.ItemId != Guid.Empty)
+				inventory.InventorySlots.Where(s => (s.SlotType == InventorySlotType.Anything || s.SlotType == InventorySlotType.ActionBar) && s.ItemId != Guid.Empty)
 					.Select(
 						i =>
 						EntityLayer.GetEntities(Aspect.All(typeof(Identity), typeof(Item))).FirstOrDefault(e => e.GetComponent<Identity>().Id == i.ItemId))
@@ -85,7 +85,7 @@ namespace RealmExplorer.Server.Systems
 
 			switch (craft.Action.ActionType)
 			{
-				case CraftActionType.Build:
+				case CraftActionType.CraftItem:
 					// Bail out if we have nothing to build
 					if (craft.Action.Quantity <= 0) return;
 

@@ -50,7 +50,7 @@ namespace RealmExplorer.Server.Systems
                         {
                             ItemId = Guid.Empty,
                             SlotId = Convert.ToByte(i),
-                            SlotType = InventorySlot.SLOT_EMPTY
+                            SlotType = InventorySlotType.Nothing
                         });
                     }
                 }
@@ -82,7 +82,7 @@ namespace RealmExplorer.Server.Systems
                                           actionBarSelection, actionBarSelection, inventory.Action);
             
             // Clear action
-            inventory.Action.ActionType = InventoryActionType.NONE;
+            inventory.Action.ActionType = InventoryActionType.None;
 
             // Network has to be flushed from this system
             if (anyProcessed)
@@ -109,7 +109,7 @@ namespace RealmExplorer.Server.Systems
             // Process action
             switch (action.ActionType)
             {
-                case InventoryActionType.MOVE:
+                case InventoryActionType.Swap:
                     // A move onto the same slot of the same inventory is a no-op. The reference
                     // comparison means two different inventory objects never count as the same,
                     // even with equal slot numbers.
@@ -131,7 +131,7 @@ namespace RealmExplorer.Server.Systems
                     // SLOT_EMPTY marks a slot that is not available (beyond the current free slot
                     // count or never enabled). This is a different thing from IsEmpty, which means
                     // no item is held.
-                    if (sourceSlot.SlotType == InventorySlot.SLOT_EMPTY)
+                    if (sourceSlot.SlotType == InventorySlotType.Nothing)
                     {
                         return false;
                     }
@@ -139,7 +139,7 @@ namespace RealmExplorer.Server.Systems
                     var targetSlot = targetInventory.InventorySlots[action.TargetSlot];
 
                     // Disabled slots can never take an item, even when they hold nothing.
-                    if (targetSlot.SlotType == InventorySlot.SLOT_EMPTY)
+                    if (targetSlot.SlotType == InventorySlotType.Nothing)
                     {
                         return false;
                     }
@@ -154,7 +154,7 @@ namespace RealmExplorer.Server.Systems
                     if (targetSlot.IsEmpty)
                     {
                         // If slot is a quick slot then it's fine, quick slots don't have validation
-                        if (targetSlot.SlotType == InventorySlot.SLOT_QUICK)
+                        if (targetSlot.SlotType == InventorySlotType.Anything)
                         {
                             // Move items into free slot
                             targetSlot.ItemId = sourceSlot.ItemId;
@@ -254,8 +254,8 @@ namespace RealmExplorer.Server.Systems
                                     }
                                 }
                                 else if (sourceSlot.SlotType == targetSlot.SlotType ||
-                                        (sourceSlot.SlotType == InventorySlot.SLOT_QUICK && targetSlot.SlotType == sourceSlotItem.SlotType) ||
-                                        (targetSlot.SlotType == InventorySlot.SLOT_QUICK && sourceSlot.SlotType == targetSlotItem.SlotType))
+                                        (sourceSlot.SlotType == InventorySlotType.Anything && targetSlot.SlotType == sourceSlotItem.SlotType) ||
+                                        (targetSlot.SlotType == InventorySlotType.Anything && sourceSlot.SlotType == targetSlotItem.SlotType))
                                 {
                                     // Swap items
                                     var tmpId = targetSlot.ItemId;
@@ -335,7 +335,7 @@ namespace RealmExplorer.Server.Systems
                 // DROP puts the item at the owner's position, or deletes it if the owner has no
                 // Transform. Items with CanDrop false are not dropped, and the slot is refreshed
                 // only on success.
-                case InventoryActionType.DROP:
+                case InventoryActionType.Drop:
                     if (!IsValidSlotIndex(sourceInventory, action.SourceSlot))
                     {
                         return false;
@@ -343,7 +343,7 @@ namespace RealmExplorer.Server.Systems
 
                     var dropSourceSlot = sourceInventory.InventorySlots[action.SourceSlot];
 
-                    if (dropSourceSlot.SlotType == InventorySlot.SLOT_EMPTY)
+                    if (dropSourceSlot.SlotType == InventorySlotType.Nothing)
                     {
                         return false;
                     }
@@ -365,7 +365,7 @@ namespace RealmExplorer.Server.Systems
 
                 // QUICK sends an item from any slot to the first slot of its own type, preferring
                 // an empty one. The work is done by rewriting the action into a MOVE.
-                case InventoryActionType.QUICK:
+                case InventoryActionType.Equip:
                     if (!IsValidSlotIndex(sourceInventory, action.SourceSlot))
                     {
                         return false;
@@ -373,7 +373,7 @@ namespace RealmExplorer.Server.Systems
 
                     var quickSourceSlot = sourceInventory.InventorySlots[action.SourceSlot];
 
-                    if (quickSourceSlot.SlotType == InventorySlot.SLOT_EMPTY)
+                    if (quickSourceSlot.SlotType == InventorySlotType.Nothing)
                     {
                         // Disabled slots never hold an item that can be acted on.
                         return false;
@@ -397,7 +397,7 @@ namespace RealmExplorer.Server.Systems
                         Item sourceItem = quickItemEntity.GetComponent<Item>();
 
                         // Check if item is equippable or if it doesn't belong in an inventory slot
-                        if (sourceItem.SlotType == InventorySlot.SLOT_QUICK)
+                        if (sourceItem.SlotType == InventorySlotType.Anything)
                         {
                             // Items whose own type is SLOT_QUICK have no dedicated slot to be sent
                             // to.
@@ -415,7 +415,7 @@ namespace RealmExplorer.Server.Systems
                         if (quickTargetSlot != null)
                         {
                             // Prepare next action
-                            action.ActionType = InventoryActionType.MOVE;
+                            action.ActionType = InventoryActionType.Swap;
                             // The shared action object is changed in place before recursing.
                             // Process clears its ActionType afterwards.
                             action.SourceSlot = quickSourceSlot.SlotId;
@@ -433,7 +433,7 @@ namespace RealmExplorer.Server.Systems
 
                 // SELECT moves the item into the first empty quick slot of the target. If there is
                 // none, the item is force-dropped.
-                case InventoryActionType.SELECT:
+                case InventoryActionType.UnEquip:
                     if (!IsValidSlotIndex(sourceInventory, action.SourceSlot))
                     {
                         return false;
@@ -441,7 +441,7 @@ namespace RealmExplorer.Server.Systems
 
                     var selectSourceSlot = sourceInventory.InventorySlots[action.SourceSlot];
 
-                    if (selectSourceSlot.SlotType == InventorySlot.SLOT_EMPTY || 
+                    if (selectSourceSlot.SlotType == InventorySlotType.Nothing || 
                         selectSourceSlot.IsEmpty)
                     {
                         // Only an occupied, enabled slot can be selected.
@@ -450,7 +450,7 @@ namespace RealmExplorer.Server.Systems
 
                     // Get target item
                     var quickItem = targetInventory.InventorySlots
-                            .Where(s => s.SlotType == InventorySlot.SLOT_QUICK && s.IsEmpty)
+                            .Where(s => s.SlotType == InventorySlotType.Anything && s.IsEmpty)
                             .FirstOrDefault();
 
                     // Check result
@@ -478,7 +478,7 @@ namespace RealmExplorer.Server.Systems
                     else
                     {
                         // Prepare next action
-                        action.ActionType = InventoryActionType.MOVE;
+                        action.ActionType = InventoryActionType.Swap;
                         // The quick-slot case hands off to MOVE through the same in-place rewrite
                         // as QUICK.
                         action.SourceSlot = selectSourceSlot.SlotId;
@@ -495,7 +495,7 @@ namespace RealmExplorer.Server.Systems
                 // SPLIT moves action.Quantity from a stackable stack into the target slot. This
                 // either creates a new stack or tops up a stack of the same template. Quantity
                 // must be positive.
-                case InventoryActionType.SPLIT:
+                case InventoryActionType.Split:
                     if (!IsValidSlotIndex(sourceInventory, action.SourceSlot) ||
                         !IsValidSlotIndex(targetInventory, action.TargetSlot) ||
                         !(action.Quantity > 0))
@@ -507,7 +507,7 @@ namespace RealmExplorer.Server.Systems
 
                     var splitSourceSlot = sourceInventory.InventorySlots[action.SourceSlot];
 
-                    if (splitSourceSlot.SlotType == InventorySlot.SLOT_EMPTY || 
+                    if (splitSourceSlot.SlotType == InventorySlotType.Nothing || 
                         splitSourceSlot.IsEmpty)
                     {
                         // Splitting needs an enabled slot that holds an item.
@@ -516,7 +516,7 @@ namespace RealmExplorer.Server.Systems
 
                     var splitTargetSlot = targetInventory.InventorySlots[action.TargetSlot];
 
-                    if (splitTargetSlot.SlotType == InventorySlot.SLOT_EMPTY)
+                    if (splitTargetSlot.SlotType == InventorySlotType.Nothing)
                     {
                         // Disabled target slots can't take a split stack.
                         return false;
@@ -542,7 +542,7 @@ namespace RealmExplorer.Server.Systems
                             sourceInventoryActionBarSelection, targetInventoryActionBarSelection,
                             new InventoryAction()
                             {
-                                ActionType = InventoryActionType.MOVE,
+                                ActionType = InventoryActionType.Swap,
                                 SourceSlot = action.SourceSlot,
                                 TargetSlot = action.TargetSlot
                             });
@@ -641,7 +641,7 @@ namespace RealmExplorer.Server.Systems
                 
                 // CONSUME takes action.Quantity out of a stackable stack by dropping that amount
                 // at the owner. If the amount covers the whole stack, the whole item is dropped.
-                case InventoryActionType.CONSUME:
+                case InventoryActionType.SplitDrop:
                     if (!IsValidSlotIndex(sourceInventory, action.SourceSlot) ||
                         !(action.Quantity > 0))
                     {
@@ -651,7 +651,7 @@ namespace RealmExplorer.Server.Systems
 
                     var consumeSourceSlot = sourceInventory.InventorySlots[action.SourceSlot];
 
-                    if (consumeSourceSlot.SlotType == InventorySlot.SLOT_EMPTY || 
+                    if (consumeSourceSlot.SlotType == InventorySlotType.Nothing || 
                         consumeSourceSlot.IsEmpty)
                     {
                         // Consuming needs an enabled slot that holds an item.
@@ -696,7 +696,7 @@ namespace RealmExplorer.Server.Systems
                     break;
                 // QUICK_ALL compacts stacks. For each template, later slots with room are poured
                 // into earlier slots with room, and stacks emptied this way are deleted.
-                case InventoryActionType.QUICK_ALL:
+                case InventoryActionType.Tidy:
                     // Gather all stackable items that still have room
                     var stackableSlots = new Dictionary<string, List<InventorySlot>>();
                     // Slots are gathered in list order, which is slot id order, so each template's
@@ -704,7 +704,7 @@ namespace RealmExplorer.Server.Systems
                     for (var i = 0; i < sourceInventory.InventorySlots.Count; i++)
                     {
                         var slot = sourceInventory.InventorySlots[i];
-                        if (slot.SlotType == InventorySlot.SLOT_EMPTY || slot.IsEmpty)
+                        if (slot.SlotType == InventorySlotType.Nothing || slot.IsEmpty)
                         {
                             // Disabled or unoccupied slots have nothing to compact.
                             continue;
@@ -957,8 +957,8 @@ namespace RealmExplorer.Server.Systems
 
             // Consume from left to right until wallet has the result or runs dry
             var itemSlots = inventory.InventorySlots
-                .Where(s => !s.IsEmpty && (s.SlotType == InventorySlot.SLOT_BEHIND 
-                                        || s.SlotType == InventorySlot.SLOT_QUICK))
+                .Where(s => !s.IsEmpty && (s.SlotType == InventorySlotType.ActionBar 
+                                        || s.SlotType == InventorySlotType.Anything))
                 .ToList();
 
             // Slots are visited in list order. The first matching stacks are drained before later
@@ -1105,7 +1105,7 @@ namespace RealmExplorer.Server.Systems
                         this.ProcessInventoryAction(targetInventory.Entity, targetInventory, targetInventory, null, null,
                                            new InventoryAction()
                                            {
-                                               ActionType = InventoryActionType.MOVE,
+                                               ActionType = InventoryActionType.Swap,
                                                SourceSlot = itemSlot.SlotId,
                                                TargetSlot = targetSlotId
                                            });
@@ -1189,7 +1189,7 @@ namespace RealmExplorer.Server.Systems
             {
                 // Try to find stackable space in existing slots
                 var itemSlots = inventory.InventorySlots
-                    .Where(s => !s.IsEmpty && s.SlotType == InventorySlot.SLOT_BEHIND)
+                    .Where(s => !s.IsEmpty && s.SlotType == InventorySlotType.ActionBar)
                     .ToList();
 
                 // Partial behind stacks are filled in slot order until the item runs out.
@@ -1246,11 +1246,11 @@ namespace RealmExplorer.Server.Systems
                 // Check first if it belongs in an action bar slot
                 var freeQuickSlot =
                     inventory.InventorySlots
-                        .FirstOrDefault(s => s.SlotType == InventorySlot.SLOT_BEHIND && s.IsEmpty);
+                        .FirstOrDefault(s => s.SlotType == InventorySlotType.ActionBar && s.IsEmpty);
 
                 // Only behind-type items may go into a free behind slot. Everything else goes
                 // through the quick-slot path below.
-                if (item.SlotType == InventorySlot.SLOT_BEHIND && freeQuickSlot != null)
+                if (item.SlotType == InventorySlotType.ActionBar && freeQuickSlot != null)
                 {
                     // The whole remaining quantity comes along with the entity into the slot.
                     acquired += item.Quantity;
@@ -1289,7 +1289,7 @@ namespace RealmExplorer.Server.Systems
                     {
                         // Try to find stackable space in existing slots
                         var itemSlots = inventory.InventorySlots
-                            .Where(s => !s.IsEmpty && s.SlotType == InventorySlot.SLOT_QUICK)
+                            .Where(s => !s.IsEmpty && s.SlotType == InventorySlotType.Anything)
                             .ToList();
 
                         // Quick stacks of the same template are filled in slot order, with the
@@ -1346,7 +1346,7 @@ namespace RealmExplorer.Server.Systems
                     {
                         // Add it to free slot
                         var freeSlot =
-                            inventory.InventorySlots.FirstOrDefault(s => s.SlotType == InventorySlot.SLOT_QUICK && s.IsEmpty);
+                            inventory.InventorySlots.FirstOrDefault(s => s.SlotType == InventorySlotType.Anything && s.IsEmpty);
 
                         // With no free quick slot, whatever is left stays in the world entity, and
                         // anyUpdate still reports any partial merges.
@@ -1518,13 +1518,13 @@ namespace RealmExplorer.Server.Systems
             if (foundSlot != null)
             {
                 // Quick and disabled slots never hold equipped items, so they skip the unequip.
-                if (foundSlot.SlotType != InventorySlot.SLOT_QUICK &&
-                    foundSlot.SlotType != InventorySlot.SLOT_EMPTY)
+                if (foundSlot.SlotType != InventorySlotType.Anything &&
+                    foundSlot.SlotType != InventorySlotType.Nothing)
                 {
                     // If slot isn't quick or empty, then it's not equipped
-                    if (foundSlot.SlotType != InventorySlot.SLOT_BEHIND ||
+                    if (foundSlot.SlotType != InventorySlotType.ActionBar ||
                         actionBarSelection != null &&
-                        foundSlot.SlotType == InventorySlot.SLOT_BEHIND &&
+                        foundSlot.SlotType == InventorySlotType.ActionBar &&
                         foundSlot.SlotId == actionBarSelection.SelectedSlot)
                     {
                         // We can accept both unequip slots
@@ -1661,7 +1661,7 @@ namespace RealmExplorer.Server.Systems
             // pending craft action.
             craft.Action = new CraftAction()
             {
-                ActionType = CraftActionType.LIST
+                ActionType = CraftActionType.CraftRecipes
             };
 
             craft.SetDirty();
@@ -1699,7 +1699,7 @@ namespace RealmExplorer.Server.Systems
             }
 
             // Slot is stackable, don't worry about equipping things, unless it's the active slot
-            if (slot.SlotType == InventorySlot.SLOT_BEHIND)
+            if (slot.SlotType == InventorySlotType.ActionBar)
             {
                 // Active slot?
                 if (actionBarSelection != null && slot.SlotId == actionBarSelection.SelectedSlot)
@@ -1780,8 +1780,8 @@ namespace RealmExplorer.Server.Systems
                     }
                 }
             }
-            else if (slot.SlotType != InventorySlot.SLOT_QUICK &&
-                     slot.SlotType != InventorySlot.SLOT_EMPTY)
+            else if (slot.SlotType != InventorySlotType.Anything &&
+                     slot.SlotType != InventorySlotType.Nothing)
             {
                 // We can assume this slot is equipped
                 var ownerStyle = ownerEntity.GetComponent<Style>();
@@ -1848,9 +1848,9 @@ namespace RealmExplorer.Server.Systems
         {
             // Get active wear slot items
             return inventory.InventorySlots.
-                Where(s => s.SlotType != InventorySlot.SLOT_EMPTY &&
-                      s.SlotType != InventorySlot.SLOT_QUICK &&
-                      s.SlotType != InventorySlot.SLOT_BEHIND &&
+                Where(s => s.SlotType != InventorySlotType.Nothing &&
+                      s.SlotType != InventorySlotType.Anything &&
+                      s.SlotType != InventorySlotType.ActionBar &&
                       !s.IsEmpty).
                 Select(s => GetItemEntityInSlot(inventory, s)).
                 ToList();
@@ -1864,7 +1864,7 @@ namespace RealmExplorer.Server.Systems
         public void RecalculateInventorySlots(Components.Inventory.Inventory inventory)
         {
             // Get base free slots
-            var freeSlots = inventory.BaseFreeSlots;
+            int freeSlots = inventory.BaseFreeSlots;
 
             // Get all equipped items
             var equippedItems = GetEquippedItems(inventory);
@@ -1887,8 +1887,8 @@ namespace RealmExplorer.Server.Systems
             
             // Decreases
             var freeSlotsList = inventory.InventorySlots
-                .Where(s => s.SlotType == InventorySlot.SLOT_QUICK ||
-                            s.SlotType == InventorySlot.SLOT_EMPTY)
+                .Where(s => s.SlotType == InventorySlotType.Anything ||
+                            s.SlotType == InventorySlotType.Nothing)
                 .OrderBy(s => s.SlotId)
                 .ToList();
 
@@ -1905,7 +1905,7 @@ namespace RealmExplorer.Server.Systems
                 {
                     // The lowest-id slots stay usable as quick slots. Example: with 30 free slots,
                     // ids in positions 0..29 of this list become quick and the rest disabled.
-                    freeSlot.SlotType = InventorySlot.SLOT_QUICK;
+                    freeSlot.SlotType = InventorySlotType.Anything;
 
                     if (freeSlot.IsEmpty)
                     {
@@ -1916,7 +1916,7 @@ namespace RealmExplorer.Server.Systems
                 else
                 {
                     // A slot beyond the count is disabled even if it held an item.
-                    freeSlot.SlotType = InventorySlot.SLOT_EMPTY;
+                    freeSlot.SlotType = InventorySlotType.Nothing;
 
                     if (!freeSlot.IsEmpty)
                     {

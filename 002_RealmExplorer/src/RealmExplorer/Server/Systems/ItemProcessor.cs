@@ -1,11 +1,6 @@
 using Artemis.Attributes;
 using RealmExplorer.Server.Components;
-using RealmExplorer.Server.Components.Health;
 using RealmExplorer.Server.Components.Items;
-using RealmExplorer.Server.Components.Misc;
-using RealmExplorer.Server.Components.Appearances;
-using RealmExplorer.Common.Systems;
-using RealmExplorer.Common.Maths;
 
 namespace RealmExplorer.Server.Systems
 {

@@ -2,7 +2,6 @@ using Artemis.Attributes;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Interactions;
 using RealmExplorer.Server.Network.Messaging;
-using RealmExplorer.Common.Systems;
 
 namespace RealmExplorer.Server.Systems
 {

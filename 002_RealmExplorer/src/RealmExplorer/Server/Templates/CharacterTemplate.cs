@@ -60,11 +60,11 @@ namespace RealmExplorer.Server.Templates
                 });
             }
 
-            // Slots 0 to 9 form the action bar and all share MountSlot.Action1.
+            // Slots 0 to 9 form the action bar and all share MountSlot.RightHand.
             for (int i = 0; i < 10; i++)
             {
                 inventory.InventorySlots[i].SlotType = (byte)InventorySlotType.ActionBar;
-                inventory.InventorySlots[i].MountSlot = MountSlot.Action1;
+                inventory.InventorySlots[i].MountSlot = MountSlot.RightHand;
             }
 
             inventory.InventorySlots[10].SlotType = (byte)InventorySlotType.Head;
@@ -76,7 +76,7 @@ namespace RealmExplorer.Server.Templates
             inventory.InventorySlots[16].SlotType = (byte)InventorySlotType.Waist;
             inventory.InventorySlots[17].SlotType = (byte)InventorySlotType.Legs;
             inventory.InventorySlots[18].SlotType = (byte)InventorySlotType.Feet;
-            inventory.InventorySlots[18].MountSlot = MountSlot.Foot;
+            inventory.InventorySlots[18].MountSlot = MountSlot.Reserved10;
             inventory.InventorySlots[19].SlotType = (byte)InventorySlotType.Back;
             inventory.InventorySlots[19].MountSlot = MountSlot.Back;
             // Both hand slots have no mount slot, so items there add style keys instead of mounted
@@ -84,18 +84,18 @@ namespace RealmExplorer.Server.Templates
             inventory.InventorySlots[20].SlotType = (byte)InventorySlotType.Hand;
             inventory.InventorySlots[21].SlotType = (byte)InventorySlotType.Hand;
             inventory.InventorySlots[22].SlotType = (byte)InventorySlotType.Shoulder;
-            inventory.InventorySlots[22].MountSlot = MountSlot.Shoulder;
+            inventory.InventorySlots[22].MountSlot = MountSlot.Reserved11;
             inventory.InventorySlots[23].SlotType = (byte)InventorySlotType.Wrist;
-            inventory.InventorySlots[23].MountSlot = MountSlot.Wrist_Right;
+            inventory.InventorySlots[23].MountSlot = MountSlot.Reserved12;
             inventory.InventorySlots[24].SlotType = (byte)InventorySlotType.Wrist;
-            inventory.InventorySlots[24].MountSlot = MountSlot.Wrist_Left;
+            inventory.InventorySlots[24].MountSlot = MountSlot.Reserved13;
             inventory.InventorySlots[25].SlotType = (byte)InventorySlotType.Tool;
 
             // Slots 26 to 50 become base slots for BaseFreeSlots = 25; the rest stay backpack.
             // BaseFreeSlots can't go above 230 without passing the 256 slots.
             for (int i = 26; i < 26 + inventory.BaseFreeSlots; i++)
             {
-                inventory.InventorySlots[i].SlotType = (byte)InventorySlotType.Base;
+                inventory.InventorySlots[i].SlotType = (byte)InventorySlotType.Anything;
             }
 
             entityLayer.AddComponent(entity, new Components.Inventory.TerrainInventory());

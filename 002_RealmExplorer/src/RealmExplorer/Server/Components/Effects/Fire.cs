@@ -58,7 +58,7 @@ namespace RealmExplorer.Server.Components.Effects
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.FireState;
+            return MessageHeaders.ComponentFire;
         }
     }
 }

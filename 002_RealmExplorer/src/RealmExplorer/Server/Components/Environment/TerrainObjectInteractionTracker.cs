@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Artemis;
-using RealmExplorer.Rpg.Common.Utilities;
 using RealmExplorer.Rpg.Interaction;
 using RealmExplorer.Server.Components.Interactions;
 using RealmExplorer.Utilities;

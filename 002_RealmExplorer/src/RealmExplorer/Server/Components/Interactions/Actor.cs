@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using Artemis;
 using Artemis.Attributes;
 using Lidgren.Network;
-using RealmExplorer.Models;
 using RealmExplorer.Network;
 using RealmExplorer.Server.Components.Inventory;
 using RealmExplorer.Server.Network;
@@ -172,7 +171,7 @@ namespace RealmExplorer.Server.Components.Interactions
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.Action;
+            return MessageHeaders.ComponentActor;
         }
     }
 }

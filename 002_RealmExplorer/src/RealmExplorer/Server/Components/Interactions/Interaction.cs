@@ -87,7 +87,7 @@ namespace RealmExplorer.Server.Components.Interactions
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.Interaction;
+            return MessageHeaders.ComponentInteraction;
         }
     }
 }

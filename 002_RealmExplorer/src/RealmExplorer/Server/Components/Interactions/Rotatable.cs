@@ -59,7 +59,7 @@ namespace RealmExplorer.Server.Components.Interactions
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.Rotatable;
+            return MessageHeaders.ComponentRotatable;
         }
     }
 }

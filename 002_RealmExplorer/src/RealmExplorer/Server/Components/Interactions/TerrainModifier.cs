@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Artemis;
 using Lidgren.Network;
-using RealmExplorer.Models;
 using RealmExplorer.Network;
 using RealmExplorer.Rpg.Interaction;
 using RealmExplorer.Server.Components.Inventory;
@@ -97,7 +96,7 @@ namespace RealmExplorer.Server.Components.Interactions
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.Terrain;
+            return MessageHeaders.ComponentTerrainModifier;
         }
     }
 }

@@ -1,7 +1,6 @@
 #region Using Statements
 
 
-using RealmExplorer.Rpg.Common.Utilities;
 using RealmExplorer.Rpg.Interaction;
 using Artemis;
 

@@ -71,7 +71,7 @@ namespace RealmExplorer.Server.Components.Inventory
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.ActionBarSelection;
+            return MessageHeaders.ComponentActionBarSelection;
         }
     }
 }

@@ -71,7 +71,7 @@ namespace RealmExplorer.Server.Components.Inventory
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.UpdateContainer;
+            return MessageHeaders.ComponentContainer;
         }
 
         /// <summary>

@@ -6,12 +6,10 @@ using Lidgren.Network;
 using RealmExplorer.Components.Inventory;
 using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Server.Components.Items;
-using RealmExplorer.Server.Components.Movables;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Network;
 using System.Xml.Serialization;
-using RealmExplorer.Server.Utilities;
 
 
 namespace RealmExplorer.Server.Components.Inventory
@@ -146,8 +144,8 @@ namespace RealmExplorer.Server.Components.Inventory
             Action.ActionType = (InventoryActionType)msg.ReadByte();
             Action.SourceSlot = msg.ReadByte();
             Action.TargetSlot = msg.ReadByte();
-            Action.Quantity = Action.ActionType == InventoryActionType.TransferItemQuantity ||
-                              Action.ActionType == InventoryActionType.ReleaseItemQuantity
+            Action.Quantity = Action.ActionType == InventoryActionType.Split ||
+                              Action.ActionType == InventoryActionType.SplitDrop
                                   ? msg.ReadFloat()
                                   : 0;
 
@@ -178,7 +176,7 @@ namespace RealmExplorer.Server.Components.Inventory
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.UpdateInventory;
+            return MessageHeaders.ComponentInventory;
         }
 
         #endregion

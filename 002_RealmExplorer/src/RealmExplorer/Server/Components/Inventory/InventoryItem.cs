@@ -1,24 +1,18 @@
 using System;
 using RealmExplorer.Components.Inventory;
-using RealmExplorer.Server.Configuration;
 using RealmExplorer.Utilities;
 using Artemis;
-using RealmExplorer.Server.Components.Tasks;
 using RealmExplorer.Server.Components.Items;
 using RealmExplorer.Server.Network;
 using RealmExplorer.Server.Components.Effects;
-using RealmExplorer.Server.Components.Character;
 using RealmExplorer.Rpg.Common;
 using RealmExplorer.Server.Components.Interactions;
-using RealmExplorer.Server.Repository;
 using RealmExplorer.Rpg.Interaction;
 using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Rpg.Characters;
 using RealmExplorer.Network;
-using RealmExplorer.Rpg.Builders;
 using System.Xml.Serialization;
-using RealmExplorer.Server.Utilities;
 using RealmExplorer.Server.Components;
 
 

@@ -78,7 +78,7 @@ namespace RealmExplorer.Server.Components.Inventory
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.UpdateTerrainInventory;
+            return MessageHeaders.ComponentTerrainInventory;
         }
 
         #endregion

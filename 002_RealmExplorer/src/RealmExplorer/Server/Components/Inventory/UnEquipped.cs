@@ -1,6 +1,5 @@
 using Artemis;
 using RealmExplorer.Rpg.Common;
-using RealmExplorer.Rpg.Geometry;
 
 
 namespace RealmExplorer.Server.Components.Inventory

@@ -114,7 +114,7 @@ namespace RealmExplorer.Server.Components.Items
 
         public MessageHeaders GetMessageHeader()
         {
-            return MessageHeaders.UpdateItem;
+            return MessageHeaders.ComponentItem;
         }
 
         

@@ -1,21 +1,10 @@
 using System;
-using RealmExplorer.Rpg.Terrain;
 using RealmExplorer.Components;
-using RealmExplorer.Components.Movable;
-using RealmExplorer.Components.Visual;
 using RealmExplorer.Rpg.Common;
 using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Rpg.Items;
-using RealmExplorer.Rpg.Structures;
-using RealmExplorer.Rpg.Records;
-using RealmExplorer.Rpg.Components;
 using RealmExplorer.Rpg.Characters;
-using RealmExplorer.Rpg.Geometry;
 using RealmExplorer.Rpg.Interaction;
-using RealmExplorer.Rpg.Survival;
-using RealmExplorer.Rpg.Storyline;
-using RealmExplorer.Rpg.Scripting;
-using RealmExplorer.Rpg.Properties;
 using System.Xml.Serialization;
 
 

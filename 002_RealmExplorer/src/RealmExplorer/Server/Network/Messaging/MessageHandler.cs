@@ -1,6 +1,5 @@
 using Artemis;
 using Lidgren.Network;
-using RealmExplorer.Server.Caching;
 using RealmExplorer.Server.Components;
 
 namespace RealmExplorer.Server.Network.Messaging

@@ -49,7 +49,7 @@ namespace RealmExplorer.Server.Systems.Interactions
 				{
 					// Being acquirable takes precedence, so an acquirable item with a container is
 					// reported as takeable.
-					interaction.InteractionType = InteractionType.Takeable;
+					interaction.InteractionType = InteractionType.Take;
 				}
 				// it a container lying around
 				else if (entity.HasComponent<Container>())

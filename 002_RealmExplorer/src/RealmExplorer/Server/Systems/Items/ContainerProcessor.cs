@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Artemis;
 using Artemis.Attributes;
-using RealmExplorer.Common.Systems;
-using RealmExplorer.Common.Utilities;
 using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Inventory;
@@ -55,10 +53,10 @@ namespace RealmExplorer.Server.Systems.Items
                 bool changed = false;
                 switch (action.ActionType)
                 {
-                    case ContainerActionType.Shift:
-                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Shift, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot });
+                    case ContainerActionType.Swap:
+                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Swap, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot });
                         break;
-                    case ContainerActionType.PullIn:
+                    case ContainerActionType.TakeFrom:
                         Artemis.Entity pullingEntity = EntityLayer.GetEntity(action.ActorId);
                         if (pullingEntity == null)
                             return;
@@ -69,9 +67,9 @@ namespace RealmExplorer.Server.Systems.Items
 
                         Artemis.Entity pullingItem = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (pullingItem != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(pullingEntity), new InventoryAction() { ActionType = InventoryActionType.Shift, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot });
+                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(pullingEntity), new InventoryAction() { ActionType = InventoryActionType.Swap, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot });
                         break;
-                    case ContainerActionType.PullOut:
+                    case ContainerActionType.PutInto:
                         Artemis.Entity receivingEntity = EntityLayer.GetEntity(action.ActorId);
                         if (receivingEntity == null)
                             return;
@@ -82,21 +80,21 @@ namespace RealmExplorer.Server.Systems.Items
 
                         Artemis.Entity receivingItem = InventoryProcessor.GetItemEntityInSlot(otherInventory, action.SourceSlot);
                         if (receivingItem != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(receivingEntity, otherInventory, inventory, EntityLayer.GetComponent<ActionBarSelection>(receivingEntity), null, new InventoryAction() { ActionType = InventoryActionType.Shift, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot });
+                            changed = InventoryProcessor.ProcessInventoryAction(receivingEntity, otherInventory, inventory, EntityLayer.GetComponent<ActionBarSelection>(receivingEntity), null, new InventoryAction() { ActionType = InventoryActionType.Swap, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot });
                         break;
-                    case ContainerActionType.Sort:
-                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction { ActionType = InventoryActionType.Sort });
+                    case ContainerActionType.Tidy:
+                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction { ActionType = InventoryActionType.Tidy });
                         break;
-                    case ContainerActionType.Add:
+                    case ContainerActionType.Close:
                         Artemis.Entity actor = EntityLayer.GetEntity(action.ActorId);
                         if (actor == null)
                             return;
                         inventory.Observers.Remove(actor);
                         break;
-                    case ContainerActionType.HarvestStart:
+                    case ContainerActionType.Drop:
                         changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.HarvestStart, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.HarvestFinish:
+                    case ContainerActionType.Equip:
                         Artemis.Entity receiverItemEntityAsStart = EntityLayer.GetEntity(action.ActorId);
                         if (receiverItemEntityAsStart == null)
                             return;
@@ -109,12 +107,12 @@ namespace RealmExplorer.Server.Systems.Items
                         if (gainhItemEntity != null)
                             changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsStart), new InventoryAction() { ActionType = InventoryActionType.HarvestFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.ConsumeStart:
+                    case ContainerActionType.SplitPutInto:
                         Artemis.Entity gainItemEntity = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (gainItemEntity != null)
                             changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.ConsumeFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.ConsumeFinish:
+                    case ContainerActionType.SplitTakeFrom:
                         Artemis.Entity receiverItemEntityAsGain = EntityLayer.GetEntity(action.ActorId);
                         if (receiverItemEntityAsGain == null)
                             return;
@@ -127,7 +125,7 @@ namespace RealmExplorer.Server.Systems.Items
                         if (harvestItemEntity != null)
                             changed = InventoryProcessor.ProcessInventoryAction(receiverItemEntityAsGain, otherInventory, inventory, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsGain), null, new InventoryAction() { ActionType = InventoryActionType.ConsumeFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.ConsumeReturn:
+                    case ContainerActionType.SplitDrop:
                         Artemis.Entity returningEntity = EntityLayer.GetEntity(action.ActorId);
                         if (returningEntity == null)
                             return;
@@ -140,7 +138,7 @@ namespace RealmExplorer.Server.Systems.Items
                         if (returningItem != null)
                             changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(returningEntity), new InventoryAction() { ActionType = InventoryActionType.ConsumeFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.BuyItem:
+                    case ContainerActionType.Split:
                         changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.BuyItem, Quantity = action.Quantity });
                         break;
                 }

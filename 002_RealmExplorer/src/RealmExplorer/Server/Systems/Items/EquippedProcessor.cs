@@ -1,17 +1,13 @@
 using Artemis;
 using Artemis.Attributes;
-using RealmExplorer.Common.Systems;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Inventory;
 using RealmExplorer.Server.Components.Items;
 using RealmExplorer.Server.Network;
-using RealmExplorer.Common.Maths;
-using RealmExplorer.Common.Maths.Terrain;
 using System.Collections.Generic;
 using System.Linq;
 using RealmExplorer.Rpg.Interaction;
 using RealmExplorer.Server.Components.Interactions;
-using RealmExplorer.Server.Components.Terrain;
 using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Server.Systems;
 using RealmExplorer.Utilities;

@@ -1,12 +1,10 @@
 using Artemis;
 using Artemis.Attributes;
-using RealmExplorer.Common.Systems;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Inventory;
 using RealmExplorer.Server.Components.Items;
 using System.Linq;
 using RealmExplorer.Server.Components.Interactions;
-using RealmExplorer.Server.Components.Terrain;
 using RealmExplorer.Server.Network.Messaging;
 using RealmExplorer.Server.Systems;
 using RealmExplorer.Utilities;

@@ -6,7 +6,6 @@ using Lidgren.Network;
 using RealmExplorer.Network;
 using RealmExplorer.Rpg.Common;
 using RealmExplorer.Rpg.Characters;
-using RealmExplorer.Server.Caching;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Utilities;
 using System.Web;
@@ -34,7 +33,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
         /// Player on the connection, the list is empty and the username and address in the log stay
         /// empty.
         /// </summary>
-        [MessageHandler(MessageHeaders.CharacterList, "Character List")]
+        [MessageHandler((byte)MessageHeaders.CharacterList, "Character List")]
         public void CharacterList(NetIncomingMessage message)
         {
             List<List<Component>> characterList = new List<List<Component>>();
@@ -126,7 +125,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
         /// match what the client writes: name, definition id, subtype id, gender byte, three
         /// customization bytes, then three optional colors, each a used flag followed by RGB.
         /// </summary>
-        [MessageHandler(MessageHeaders.CreateCharacter, "Create Character")]
+        [MessageHandler((byte)MessageHeaders.CreateCharacter, "Create Character")]
         public void CreateCharacter(NetIncomingMessage message)
         {
             var player = message.SenderConnection.Tag as Player;
@@ -314,7 +313,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             // CreateMessage was called without a header, so the body is replaced with a fresh peer
             // message and the header byte is written by hand.
             outMessage.Message = ((NetPeer) NetworkProcessor.Server).CreateMessage();
-            outMessage.Message.Write((byte) MessageHeaders.AdminEventStream);
+            outMessage.Message.Write((byte) MessageHeaders.ClientCharacterSelection);
 
             // With a null player, only the header byte is sent.
             if (player != null)
@@ -341,7 +340,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
         /// Reads a byte index into the account's stored characters. The loaded components are added
         /// to the player's existing entity; no new entity is created.
         /// </summary>
-        [MessageHandler(MessageHeaders.SelectCharacter, "Select Character")]
+        [MessageHandler((byte)MessageHeaders.SelectCharacter, "Select Character")]
         public void SelectCharacter(NetIncomingMessage message)
         {
             var player = message.SenderConnection.Tag as Player;
@@ -375,7 +374,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
         /// <summary>
         /// Deletes by username and byte index. No reply is sent from here.
         /// </summary>
-        [MessageHandler(MessageHeaders.DeleteCharacter, "Delete Character")]
+        [MessageHandler((byte)MessageHeaders.DeleteCharacter, "Delete Character")]
         public void DeleteCharacter(NetIncomingMessage message)
         {
             var player = message.SenderConnection.Tag as Player;
@@ -398,7 +397,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
         /// local content, a terrain object, the join callback and a forced network sync. Remote
         /// admins get the settings and the client list. Any other tag, or none, is only logged.
         /// </summary>
-        [MessageHandler(MessageHeaders.Ready, "Player Ready")]
+        [MessageHandler((byte)MessageHeaders.Ready, "Player Ready")]
         public void Ready(NetIncomingMessage message)
         {
             var client = message.SenderConnection.Tag as INetworkClient;
@@ -549,7 +548,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                         SequenceChannels.Admin,
                         OutgoingMessage.RecipientTargets.Custom,
                         OutgoingMessage.ExclusionTargets.None,
-                        MessageHeaders.AdminSetTime
+                        MessageHeaders.ComponentTime
                     );
                     
                     outgoing.Message.Write(ulong.MaxValue); // We send max entity id so client will know this is an update, and not spawn a new entity.
@@ -583,7 +582,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                         SequenceChannels.Weather,
                         OutgoingMessage.RecipientTargets.Custom,
                         OutgoingMessage.ExclusionTargets.None,
-                        MessageHeaders.Weather
+                        MessageHeaders.ComponentWeather
                     );
 
                     outgoing.Message.Write(ulong.MaxValue); // We send max entity id so client will know this is an update, and not spawn a new entity.
@@ -616,7 +615,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                          SequenceChannels.Weather,
                          OutgoingMessage.RecipientTargets.Custom,
                          OutgoingMessage.ExclusionTargets.None,
-                         MessageHeaders.WeatherRegions
+                         MessageHeaders.WeatherSystem
                      );
 
                     var patterns = weatherComponent.Patterns;
@@ -646,7 +645,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                 SequenceChannels.Admin,
                 OutgoingMessage.RecipientTargets.Custom,
                 OutgoingMessage.ExclusionTargets.None,
-                MessageHeaders.AdminBanList
+                MessageHeaders.Bans
             );
 
             outgoing.Message.Write(NetworkProcessor.Settings.Bans.Count);

@@ -1,6 +1,5 @@
 using System;
 using Lidgren.Network;
-using RealmExplorer.Extensions;
 using RealmExplorer.Network;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Interactions;
@@ -15,13 +14,13 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 		public ComponentHandler( INetworkProcessor networkProcessor, IEntityLayer entityLayer, ITerrainLayer terrainLayer )
 			: base( networkProcessor, entityLayer, terrainLayer ) { }
 
-		[MessageHandler( (byte)MessageTypes.Character, "Character Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentCharacter, "Character Component" )]
 		public void Character( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Components.Character>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Movement, "Movement Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentMovement, "Movement Component" )]
 		public void Movement( NetIncomingMessage message )
 		{
 			Movement movement = ProcessComponentUpdate<Movement>( message );
@@ -34,13 +33,13 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 			}
 		}
 
-		[MessageHandler( (byte)MessageTypes.Style, "Style Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentStyle, "Style Component" )]
 		public void Style( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Style>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Transform, "Transform Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentTransform, "Transform Component" )]
 		public void Transform( NetIncomingMessage message )
 		{
 			Transform transform = ProcessComponentUpdate<Transform>( message );
@@ -53,43 +52,43 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 			}
 		}
 
-		[MessageHandler( (byte)MessageTypes.Inventory, "Inventory Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentInventory, "Inventory Component" )]
 		public void Inventory( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Inventory>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Status, "Status Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentStatus, "Status Component" )]
 		public void Status( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Status>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Craft, "Craft Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentCraft, "Craft Component" )]
 		public void Craft( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Craft>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.TerrainInventory, "TerrainInventory Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentTerrainInventory, "TerrainInventory Component" )]
 		public void TerrainInventory( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Components.Inventory.TerrainInventory>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Actor, "Actor Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentActor, "Actor Component" )]
 		public void Actor( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Actor>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.ActionBarSelection, "Action Bar Selection Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentActionBarSelection, "Action Bar Selection Component" )]
 		public void ActionBarSelection( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<ActionBarSelection>( message );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Rotatable, "Rotatable Component" )]
+		[MessageHandler( (byte)MessageHeaders.ComponentRotatable, "Rotatable Component" )]
 		public void Rotatable( NetIncomingMessage message )
 		{
 			ProcessComponentUpdate<Rotatable>( message );

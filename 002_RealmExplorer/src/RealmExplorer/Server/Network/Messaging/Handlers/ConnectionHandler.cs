@@ -131,7 +131,8 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 						{
 							SessionId = sessionId,
 							Username = response.Username,
-							Connection = c
+							Connection = c,
+							Server = EntityLayer as GameServer
 						};
 						NetworkProcessor.EntityLayer.AddComponent(newPlayerEntity, newPlayer);
 
@@ -144,7 +145,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 							OnClientConnect(newPlayer);
 
 						//Send Unique Id Message
-						OutgoingMessage m = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Login);
+						OutgoingMessage m = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Hello);
 						m.Message.Write(newPlayerEntity.UniqueId);
 						m.Message.Write(CharacterCustomizationDefinitions.CompressedDefinitionsLength);
 						m.Message.WritePadBits();
@@ -313,7 +314,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 			if(OnClientConnect != null)
 				OnClientConnect(newAdmin);
 
-			OutgoingMessage m = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Login);
+			OutgoingMessage m = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, 1, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Hello);
 			m.Message.Write((byte)newAdmin.AdminRole);
 			m.CustomRecipients.Add(newAdmin);
 			NetworkProcessor.SendMessage(m, false);

@@ -13,7 +13,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 		public GameHandler( INetworkProcessor networkProcessor, IEntityLayer entityLayer, ITerrainLayer terrainLayer )
 			: base( networkProcessor, entityLayer, terrainLayer ) { }
 
-		[MessageHandler( (byte)MessageTypes.Interact, "Interact" )]
+		[MessageHandler( (byte)MessageHeaders.Interact, "Interact" )]
 		public void Interact( NetIncomingMessage message )
 		{
 			var player = message.SenderConnection.Tag as Player;
@@ -33,7 +33,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 			SetInteractTarget( character, target );
 		}
 
-		[MessageHandler( (byte)MessageTypes.Container, "Container" )]
+		[MessageHandler( (byte)MessageHeaders.Container, "Container" )]
 		public void Container( NetIncomingMessage message )
 		{
 			var player = message.SenderConnection.Tag as Player;
@@ -70,7 +70,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 			character.SetDirty();
 		}
 
-		[MessageHandler( (byte)MessageTypes.Rotate, "Rotate" )]
+		[MessageHandler( (byte)MessageHeaders.Rotate, "Rotate" )]
 		public void Rotate( NetIncomingMessage message )
 		{
 			var player = message.SenderConnection.Tag as Player;

@@ -5,10 +5,8 @@ using Lidgren.Network;
 using RealmExplorer.Network.Message;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Utilities;
-using RealmExplorer.Server.Components.Statistics;
 using RealmExplorer.Network;
 using RealmExplorer.Network.Admin;
-using RealmExplorer.Server.Statistics;
 using RealmExplorer.Rpg.Weather;
 
 namespace RealmExplorer.Server.Network.Messaging.Handlers
@@ -29,7 +27,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 
         public ServerAdminHandler(INetworkProcessor networkProcessor, IEntityLayer entityLayer, ITerrainLayer terrainLayer) : base(networkProcessor, entityLayer, terrainLayer) { }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_KickPlayer, "Kick Player")]
+        [MessageHandler((byte)MessageHeaders.KickPlayer, "Kick Player")]
         public void KickPlayer(NetIncomingMessage message)
         {
             try
@@ -63,7 +61,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_BanPlayer, "Ban Player")]
+        [MessageHandler((byte)MessageHeaders.BanPlayer, "Ban Player")]
         public void BanPlayer(NetIncomingMessage message)
         {
             try
@@ -96,7 +94,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                     }
                 }
 
-                var outgoingMessage = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, SequenceChannels.Admin, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Server_Admin_Ban);
+                var outgoingMessage = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, SequenceChannels.Admin, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.BanPlayer);
                 outgoingMessage.Message.Write((int)AdminChatChannel.Local);
                 outgoingMessage.Message.Write(banReason);
                 outgoingMessage.Message.Write(username);
@@ -113,7 +111,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_Announcement, "Admin Announcement")]
+        [MessageHandler((byte)MessageHeaders.AdminAnnouncement, "Admin Announcement")]
         public void AdminAnnouncement(NetIncomingMessage message)
         {
             try
@@ -129,7 +127,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
 
                 Logger.Log(string.Format("[AdminAnnouncement] Admin {0}[{1}] - {2}", remoteAdmin.Username, remoteAdmin.IpAddress, text));
 
-                var outgoingMessage = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, 4, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Server_Chat_BroadcastChannelMessage);
+                var outgoingMessage = NetworkProcessor.CreateMessage(NetDeliveryMethod.ReliableOrdered, 4, OutgoingMessage.RecipientTargets.Custom, OutgoingMessage.ExclusionTargets.None, MessageHeaders.Chat);
                 outgoingMessage.Message.Write(remoteAdmin.Entity.UniqueId);
                 outgoingMessage.Message.Write(""); // name
                 outgoingMessage.Message.Write((byte)MessageChannel.World);
@@ -146,7 +144,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_SetWeather, "Set Weather")]
+        [MessageHandler((byte)MessageHeaders.SetWeather, "Set Weather")]
         public void SetWeather(NetIncomingMessage message)
         {
             try
@@ -224,7 +222,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_SetTime, "Set Time")]
+        [MessageHandler((byte)MessageHeaders.SetTime, "Set Time")]
         public void SetTime(NetIncomingMessage message)
         {
             try
@@ -255,7 +253,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_ForceSave, "Force Save")]
+        [MessageHandler((byte)MessageHeaders.ForceSave, "Force Save")]
         public void ForceSave(NetIncomingMessage message)
         {
             try
@@ -277,7 +275,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Admin_ForceStop, "Force Stop")]
+        [MessageHandler((byte)MessageHeaders.ForceStop, "Force Stop")]
         public void ForceStop(NetIncomingMessage message)
         {
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Lidgren.Network;
+using RealmExplorer.Network;
 using RealmExplorer.Network.Message;
 using RealmExplorer.Server.Components.Environment;
 using RealmExplorer.Server.Components.Interactions;
@@ -18,7 +19,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
         private TerrainObjectInteractionTracker TerrainObjectInteractionTracker
         { get; set; }
 
-        [MessageHandler((byte)MessageHeaders.Client_Terrain_InteractWithTerrainObject, "Interact With Terrain Object")]
+        [MessageHandler((byte)MessageHeaders.InteractTerrainObject, "Interact With Terrain Object")]
         public void InteractTerrainObject(NetIncomingMessage message)
         {
             if (TerrainObjectInteractionTracker == null)
@@ -69,7 +70,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             TerrainObjectInteractionTracker.Interact(interaction);
         }
 
-        [MessageHandler((byte)MessageHeaders.Client_Terrain_Common, "Terrain")]
+        [MessageHandler((byte)MessageHeaders.Terrain_Create, "Terrain")]
         public void Terrain_Create(NetIncomingMessage message)
         {
             var player = message.SenderConnection.Tag as Player;

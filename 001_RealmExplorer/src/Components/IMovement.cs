@@ -1,0 +1,9 @@
+namespace RealmExplorer.Components
+{
+  /// <summary>
+  /// Component contract shared by client and server: the movement input of a moving entity.
+  /// </summary>
+  public interface IMovement
+  {
+  }
+}

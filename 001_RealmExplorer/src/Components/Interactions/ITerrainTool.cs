@@ -1,0 +1,9 @@
+namespace RealmExplorer.Components.Interactions
+{
+  /// <summary>
+  /// Component contract shared by client and server: a tool that changes the terrain.
+  /// </summary>
+  public interface ITerrainTool
+  {
+  }
+}
