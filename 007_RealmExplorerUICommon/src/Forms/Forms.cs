@@ -10,7 +10,7 @@ namespace RealmExplorer.UI.Common.Forms
         /// <summary>
         /// Shows the form modally, centred on the owner, and returns the button result.
         /// </summary>
-        public static DialogResult ShowQuestionForm(RibbonForm owner, string title, string message, string yesbuttontext, string nobuttontext)
+        public static DialogResult ShowQuestionForm(RibbonForm owner, string title, string message, string yesbuttontext = "Yes", string nobuttontext = "No")
         {
             QuestionForm form = new QuestionForm(title, message, yesbuttontext, nobuttontext) { StartPosition = FormStartPosition.CenterParent };
             return form.ShowDialog(owner);
