@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RealmExplorer.Network;
 using RealmExplorer.Server.API;
-using RealmExplorer.Server.API.Weather;
 using RealmExplorer.UI.Common.Controls.Helpers;
 using RealmExplorer.UI.Common.Forms.Dialogs;
 using RealmExplorer.UI.Common.Forms;

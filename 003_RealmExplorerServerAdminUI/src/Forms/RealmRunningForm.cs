@@ -8,6 +8,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using RealmExplorer.Network;
 using RealmExplorer.Server.API;
 using RealmExplorer.Server.Components;
 using RealmExplorer.UI.Common.Controls.Helpers;
@@ -36,7 +37,6 @@ namespace RealmExplorer.Server.Admin.UI.Forms
 
         #region Controls
 
-        private IContainer components;
         private vTabControl vTabControlServerControl;
         private vTabPage vTabPageChat;
         private vGroupBox groupBoxAllServerChat;
@@ -487,7 +487,7 @@ namespace RealmExplorer.Server.Admin.UI.Forms
         /// </summary>
         private void RealmRunningForm_Shown(object sender, EventArgs e)
         {
-            SetForegroundWindow(Handle.ToInt32());
+            Activate();
         }
 
         /// <summary>
