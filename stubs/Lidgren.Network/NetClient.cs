@@ -36,13 +36,14 @@ namespace Lidgren.Network
 
         /// <summary>
         /// Connects in the background. StatusChanged(Connected) is queued once the server accepted, or
-        /// StatusChanged(Disconnected, reason) when it could not connect. The server reads the hail message
+        /// StatusChanged(Disconnected, reason) when it could not connect; while nothing listens on the port it
+        /// retries for about 15 s (ConnectionStatus stays InitiatedConnect). The server reads the hail message
         /// as the connection's RemoteHailMessage. A new Connect is allowed once the last one is disconnected.
         /// </summary>
         public NetConnection Connect(string host, int port, NetOutgoingMessage hailMessage)
         {
             var current = this.connection;
-            if (current != null && current.Status != NetConnectionStatus.Disconnected)
+            if (current != null && !current.Closed)
                 throw new InvalidOperationException("Already connected or connecting; disconnect first.");
 
             this.Start();

@@ -2,6 +2,8 @@
 // Each message travels as a frame: byte kind, int length in bits (little-endian), then the message bytes.
 // The client opens with a Connect frame (application identifier and hail message), the server answers with
 // Accept; Data frames carry messages, a Disconnect frame carries the bye text. A thread per connection reads.
+// The socket side ends at once (closed); the Status the application sees turns Disconnected only when it reads
+// the StatusChanged(Disconnected) message, so that the data messages queued before it still find it Connected.
 namespace Lidgren.Network
 {
     using System;
@@ -25,6 +27,7 @@ namespace Lidgren.Network
         private readonly NetPeer peer;
         private readonly object sync = new object();
         private volatile NetConnectionStatus status;
+        private volatile bool closed;
         private Socket socket;
         private NetworkStream stream;
         private Timer closeTimer;
@@ -48,6 +51,12 @@ namespace Lidgren.Network
             get { return this.status; }
         }
 
+        /// <summary>True once the socket side has ended: nothing is sent or received any more.</summary>
+        internal bool Closed
+        {
+            get { return this.closed; }
+        }
+
         /// <summary>Sends the bye text to the remote peer and closes the connection; both sides get StatusChanged(Disconnected, bye).</summary>
         public void Disconnect(string byeMessage)
         {
@@ -66,7 +75,10 @@ namespace Lidgren.Network
             this.StartThread(this.Receive);
         }
 
-        /// <summary>Client side: connects in the background, then sends the Connect frame with the hail message.</summary>
+        /// <summary>
+        /// Client side: connects in the background, retrying for a while when nothing listens yet (a server
+        /// just started), then sends the Connect frame with the hail message.
+        /// </summary>
         internal void Connect(string host, int port, NetOutgoingMessage hailMessage)
         {
             this.StartThread(delegate
@@ -74,7 +86,21 @@ namespace Lidgren.Network
                 Socket connected = null;
                 try
                 {
-                    connected = OpenSocket(host, port);
+                    var giveUp = DateTime.UtcNow.AddSeconds(15);
+                    while (connected == null)
+                    {
+                        try
+                        {
+                            connected = OpenSocket(host, port);
+                        }
+                        catch (SocketException e)
+                        {
+                            if (e.SocketErrorCode != SocketError.ConnectionRefused || DateTime.UtcNow > giveUp) throw;
+                            Thread.Sleep(250);
+                            if (this.closed) return;
+                        }
+                    }
+
                     var hello = new NetOutgoingMessage();
                     hello.Write(this.peer.Configuration.AppIdentifier);
                     hello.Write(hailMessage != null);
@@ -87,7 +113,7 @@ namespace Lidgren.Network
 
                     lock (this.sync)
                     {
-                        if (this.status == NetConnectionStatus.Disconnected)
+                        if (this.closed)
                         {
                             connected.Close();
                             return;
@@ -112,7 +138,7 @@ namespace Lidgren.Network
             Exception failure = null;
             lock (this.sync)
             {
-                if (this.status != NetConnectionStatus.Connected) return;
+                if (this.closed || this.status != NetConnectionStatus.Connected) return;
                 try
                 {
                     this.WriteFrame(FrameKind.Data, message);
@@ -190,7 +216,7 @@ namespace Lidgren.Network
                             this.SetConnected();
                             break;
                         case FrameKind.Data:
-                            if (this.status == NetConnectionStatus.Connected) this.peer.Enqueue(message);
+                            if (!this.closed && this.status == NetConnectionStatus.Connected) this.peer.Enqueue(message);
                             break;
                         case FrameKind.Disconnect:
                             reason = message.ReadString();
@@ -241,20 +267,26 @@ namespace Lidgren.Network
         {
             lock (this.sync)
             {
-                if (this.status == NetConnectionStatus.Disconnected) return;
+                if (this.closed) return;
                 this.status = NetConnectionStatus.Connected;
                 this.peer.StatusChanged(this, NetConnectionStatus.Connected, "Connected");
             }
         }
 
-        /// <summary>Marks the connection disconnected (once), optionally sending the bye text first, and tells the peer.</summary>
+        /// <summary>The application read the StatusChanged(Disconnected) message: the connection is now Disconnected for it too.</summary>
+        internal void DisconnectRead()
+        {
+            this.status = NetConnectionStatus.Disconnected;
+        }
+
+        /// <summary>Ends the socket side (once), optionally sending the bye text first, and queues StatusChanged(Disconnected).</summary>
         private void Close(string reason, bool sendBye)
         {
             lock (this.sync)
             {
                 var previous = this.status;
-                if (previous == NetConnectionStatus.Disconnected) return;
-                this.status = NetConnectionStatus.Disconnected;
+                if (this.closed) return;
+                this.closed = true;
 
                 if (sendBye && this.stream != null)
                 {
@@ -276,6 +308,7 @@ namespace Lidgren.Network
                 // Queued under the lock, so that Connected and Disconnected reach the application in order.
                 this.peer.Remove(this);
                 if (previous != NetConnectionStatus.None) this.peer.StatusChanged(this, NetConnectionStatus.Disconnected, reason);
+                else this.status = NetConnectionStatus.Disconnected;
             }
         }
 

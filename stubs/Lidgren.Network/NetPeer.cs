@@ -65,7 +65,7 @@ namespace Lidgren.Network
         {
             lock (this.incoming)
             {
-                return this.incoming.Count > 0 ? this.incoming.Dequeue() : null;
+                return this.Dequeue();
             }
         }
 
@@ -75,7 +75,7 @@ namespace Lidgren.Network
             lock (this.incoming)
             {
                 if (this.incoming.Count == 0) Monitor.Wait(this.incoming, maxMillis);
-                return this.incoming.Count > 0 ? this.incoming.Dequeue() : null;
+                return this.Dequeue();
             }
         }
 
@@ -122,6 +122,17 @@ namespace Lidgren.Network
                 this.incoming.Enqueue(message);
                 Monitor.PulseAll(this.incoming);
             }
+        }
+
+        /// <summary>Takes the next message (under the queue's lock); reading StatusChanged(Disconnected) makes its connection Disconnected.</summary>
+        private NetIncomingMessage Dequeue()
+        {
+            if (this.incoming.Count == 0) return null;
+            var message = this.incoming.Dequeue();
+            // The status byte is the first byte of a StatusChanged message.
+            if (message.MessageType == NetIncomingMessageType.StatusChanged && message.Data[0] == (byte)NetConnectionStatus.Disconnected)
+                message.SenderConnection.DisconnectRead();
+            return message;
         }
 
         /// <summary>Queues a StatusChanged message: byte status, then string reason.</summary>
