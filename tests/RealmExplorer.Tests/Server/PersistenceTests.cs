@@ -63,7 +63,7 @@ namespace RealmExplorer.Tests.Server
 
       settings.RealmTime = new DateTime(2000, 1, 1);
       settings.FreezeTime = false;
-      settings.Port = ServerTestRealm.NewRealm(90003).Port;
+      settings.Port = ServerTestRealm.FreePort();
       GameServer second = ServerTestRealm.Start(settings);
       try
       {

@@ -69,7 +69,7 @@ namespace RealmExplorer.Tests.Server
       }
     }
 
-    private static int FreePort()
+    public static int FreePort()
     {
       using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
       {

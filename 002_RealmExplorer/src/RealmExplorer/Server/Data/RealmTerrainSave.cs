@@ -13,44 +13,9 @@ namespace RealmExplorer.Server.Data
     {
         private const string TerrainFolderName = "Terrain";
 
-        private readonly string folder;
-
         public RealmTerrainSave(int realmId)
+            : base(Path.Combine(RealmDataManager.GetRealmFolder(realmId), TerrainFolderName))
         {
-            folder = Path.Combine(RealmDataManager.GetRealmFolder(realmId), TerrainFolderName);
-        }
-
-        public override void Load(TerrainBlockServer Block)
-        {
-            string file = Path.Combine(folder, Block.ToString());
-            if (!File.Exists(file))
-            {
-                return;
-            }
-
-            using (BinaryReader reader = new BinaryReader(File.OpenRead(file)))
-            {
-                Block.Voxels.ReadData(reader);
-            }
-            Block.Generated = true;
-        }
-
-        public override void Save(TerrainBlockServer Block)
-        {
-            Directory.CreateDirectory(folder);
-
-            string file = Path.Combine(folder, Block.ToString());
-            string temporaryFile = file + ".tmp";
-            using (BinaryWriter writer = new BinaryWriter(File.Create(temporaryFile)))
-            {
-                Block.Voxels.SaveData(writer);
-            }
-
-            if (File.Exists(file))
-            {
-                File.Delete(file);
-            }
-            File.Move(temporaryFile, file);
         }
     }
 }
