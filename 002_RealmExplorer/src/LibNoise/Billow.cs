@@ -11,6 +11,11 @@ namespace LibNoise
         public int OctaveCount { get; set; }
         public int Seed { get; set; }
 
+        /// <summary>
+        /// Set by the Fast variant: the cheaper cubic curve between lattice points.
+        /// </summary>
+        protected bool Fast;
+
         public Billow()
         {
             Frequency = 1.0;
@@ -34,7 +39,7 @@ namespace LibNoise
 
             for (int Octave = 0; Octave < OctaveCount; Octave++)
             {
-                double Signal = GradientCoherentNoise(x, y, z, Seed + Octave, false);
+                double Signal = GradientCoherentNoise(x, y, z, Seed + Octave, Fast);
                 // Folded: valleys where the noise crosses 0, round hills elsewhere.
                 Signal = 2.0 * System.Math.Abs(Signal) - 1.0;
                 Value += Signal * Amplitude;

@@ -11,6 +11,11 @@ namespace LibNoise
         public int OctaveCount { get; set; }
         public int Seed { get; set; }
 
+        /// <summary>
+        /// Set by the Fast variant: the cheaper cubic curve between lattice points.
+        /// </summary>
+        protected bool Fast;
+
         public Perlin()
         {
             Frequency = 1.0;
@@ -34,7 +39,7 @@ namespace LibNoise
 
             for (int Octave = 0; Octave < OctaveCount; Octave++)
             {
-                double Signal = GradientCoherentNoise(x, y, z, Seed + Octave, false);
+                double Signal = GradientCoherentNoise(x, y, z, Seed + Octave, Fast);
                 Value += Signal * Amplitude;
 
                 x *= Lacunarity;

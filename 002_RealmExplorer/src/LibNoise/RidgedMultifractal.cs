@@ -10,6 +10,11 @@ namespace LibNoise
         public int OctaveCount { get; set; }
         public int Seed { get; set; }
 
+        /// <summary>
+        /// Set by the Fast variant: the cheaper cubic curve between lattice points.
+        /// </summary>
+        protected bool Fast;
+
         public RidgedMultifractal()
         {
             Frequency = 1.0;
@@ -38,7 +43,7 @@ namespace LibNoise
             {
                 // Sharp ridges where the noise crosses 0; each octave is weighted by the one
                 // before, so the detail gathers on the ridges.
-                double Signal = Offset - System.Math.Abs(GradientCoherentNoise(x, y, z, Seed + Octave, false));
+                double Signal = Offset - System.Math.Abs(GradientCoherentNoise(x, y, z, Seed + Octave, Fast));
                 Signal *= Signal * Weight;
 
                 Weight = Signal * Gain;

@@ -5,9 +5,9 @@ namespace LibNoise
     /// </summary>
     public class Turbulence : IModule
     {
-        private readonly Perlin DistortX = new Perlin();
-        private readonly Perlin DistortY = new Perlin();
-        private readonly Perlin DistortZ = new Perlin();
+        private readonly Perlin DistortX;
+        private readonly Perlin DistortY;
+        private readonly Perlin DistortZ;
 
         private readonly IModule SourceModule;
 
@@ -17,8 +17,19 @@ namespace LibNoise
         private const double Power = 1.0;
 
         public Turbulence(IModule SourceModule)
+            : this(SourceModule, false)
+        {
+        }
+
+        /// <summary>
+        /// Fast distorts with the faster noise.
+        /// </summary>
+        protected Turbulence(IModule SourceModule, bool Fast)
         {
             this.SourceModule = SourceModule;
+            DistortX = Fast ? new FastNoise() : new Perlin();
+            DistortY = Fast ? new FastNoise() : new Perlin();
+            DistortZ = Fast ? new FastNoise() : new Perlin();
             Frequency = 1.0;
             Seed = 0;
             DistortX.OctaveCount = DistortY.OctaveCount = DistortZ.OctaveCount = 3;
