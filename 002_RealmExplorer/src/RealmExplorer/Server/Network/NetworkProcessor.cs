@@ -32,10 +32,19 @@ namespace RealmExplorer.Server.Network
         public const int DefaultPort = 10000;
 
         #region Properties
+        /// <summary>
+        /// The game service's endpoint: the appSettings key GameServiceAddress of the server program's config,
+        /// else the service's own address.
+        /// </summary>
+        private static EndpointAddress GameServiceAddress
+        {
+            get { return new EndpointAddress(System.Configuration.ConfigurationManager.AppSettings["GameServiceAddress"] ?? "http://gameservices.example/services/GameServer/GameServerService.svc"); }
+        }
+
         private ChannelFactory<IGameServerService> _factory = null;
         readonly ChannelFactory<IGameServerService> _gameServerServiceFactory = new ChannelFactory<IGameServerService>(
             new BasicHttpBinding(BasicHttpSecurityMode.None),
-            new EndpointAddress("http://gameservices.example/services/GameServer/GameServerService.svc")
+            GameServiceAddress
         );
 
         private List<MessageHandler> MessageHandlers { get; set; }
@@ -99,7 +108,7 @@ namespace RealmExplorer.Server.Network
                 {
                     _factory = new ChannelFactory<IGameServerService>(
                         new BasicHttpBinding(BasicHttpSecurityMode.None),
-                        new EndpointAddress("http://gameservices.example/services/GameServer/GameServerService.svc")
+                        GameServiceAddress
                     );
                 }
 
@@ -251,7 +260,15 @@ namespace RealmExplorer.Server.Network
 
                             if (MessageHandlerMethods[messageType] != null)
                             {
-                                MessageHandlerMethods[messageType](_message);
+                                try
+                                {
+                                    MessageHandlerMethods[messageType](_message);
+                                }
+                                catch (Exception e)
+                                {
+                                    // A request its handler fails on (e.g. too short to read) must not end the main loop.
+                                    Logger.LogException(e);
+                                }
 
                                 if (messageType > 16) breakLoop = false; // Only invoke one message per iteration...
                             }
