@@ -157,7 +157,7 @@ namespace RealmExplorer.Scripts.Default
 
     /// <summary>
     /// A basket woven from 10 grass: a container with 8 slots, opened by interacting with it once
-    /// it lies in the world.
+    /// it lies in the world, and turned by players.
     /// </summary>
     [ItemTemplate("Basket")]
     public class BasketTemplate : ItemTemplate
@@ -181,6 +181,11 @@ namespace RealmExplorer.Scripts.Default
         public override ushort GetAppearanceId()
         {
             return 2;
+        }
+
+        public override bool GetCanRotate()
+        {
+            return true;
         }
 
         public override List<CraftRecipe> GetCraftRecipes()

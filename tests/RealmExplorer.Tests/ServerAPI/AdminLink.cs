@@ -136,7 +136,7 @@ namespace RealmExplorer.Tests.ServerAPI
   /// <summary>
   /// A game client on the Lidgren link, keeping every data message the server sends it.
   /// </summary>
-  internal sealed class GamePlayer : IDisposable
+  internal sealed partial class GamePlayer : IDisposable
   {
     private readonly NetClient client = new NetClient(new NetPeerConfiguration("RealmExplorer"));
     private readonly List<KeyValuePair<byte, NetIncomingMessage>> messages = new List<KeyValuePair<byte, NetIncomingMessage>>();
