@@ -157,18 +157,22 @@ namespace RealmExplorer.Tests.ServerAPI
     }
 
     [Fact]
-    public void AnnouncementComesBackAsServerChat()
+    public void AnnouncementReachesAConnectedPlayerAndTheAdminAsServerChat()
     {
-      using (AdminLink link = new AdminLink(91006))
+      using (AdminLink link = Players.PlayerRealm.Open(91006))
       {
         link.Connect();
         link.Wait<ClientListEventArgs>();
 
-        link.Client.AdminAnnouncement("Restart at noon");
+        using (GamePlayer player = Players.PlayerRealm.Enter(link, "Listener"))
+        {
+          link.Client.AdminAnnouncement("Restart at noon");
 
-        ChatEventArgs chat = link.Wait<ChatEventArgs>();
-        Assert.Equal("Restart at noon", chat.Message);
-        Assert.Equal(ChatChannels.ServerForced, chat.Channel);
+          Assert.Equal(ChatChannels.ServerForced, player.Hear(line => line.Text == "Restart at noon").Channel);
+          ChatEventArgs chat = link.Wait<ChatEventArgs>();
+          Assert.Equal("Restart at noon", chat.Message);
+          Assert.Equal(ChatChannels.ServerForced, chat.Channel);
+        }
       }
     }
 
