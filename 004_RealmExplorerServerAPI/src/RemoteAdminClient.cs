@@ -31,7 +31,6 @@ namespace RealmExplorer.Network
 
         private readonly object _sync = new object();
         private Session _session;
-        private bool _disposed;
 
         #region Events
 
@@ -101,11 +100,6 @@ namespace RealmExplorer.Network
         /// <param name="password">The realm's remote admin password.</param>
         public void Connect(string ip, int port, string password)
         {
-            if (this._disposed)
-            {
-                throw new ObjectDisposedException(this.GetType().Name);
-            }
-
             this.Disconnect();
 
             var session = new Session
@@ -148,12 +142,11 @@ namespace RealmExplorer.Network
         }
 
         /// <summary>
-        /// Disconnects; the client cannot connect again afterwards.
+        /// Disconnects.
         /// </summary>
         public void Dispose()
         {
             this.Disconnect();
-            this._disposed = true;
         }
 
         #endregion

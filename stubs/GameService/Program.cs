@@ -62,21 +62,9 @@ namespace GameService
 
             int port;
             if (int.TryParse(args[0], out port))
-            {
-                if (port < 1 || port > 65535)
-                    throw new FormatException("Port out of range: " + args[0]);
-
                 return new UriBuilder(DefaultAddress) { Port = port }.Uri;
-            }
 
-            Uri address;
-            if (!Uri.TryCreate(args[0], UriKind.Absolute, out address) || address.Scheme != Uri.UriSchemeHttp)
-                throw new FormatException("Not an http address: " + args[0]);
-
-            if (!address.IsLoopback)
-                throw new FormatException("The stand-in serves this machine only: " + args[0]);
-
-            return address;
+            return new Uri(args[0]);
         }
     }
 }

@@ -2,7 +2,6 @@
 namespace Lidgren.Network
 {
     using System;
-    using System.Linq;
 
     /// <summary>A peer that connects to one server.</summary>
     public class NetClient : NetPeer
@@ -13,22 +12,6 @@ namespace Lidgren.Network
         {
         }
 
-        /// <summary>The connection to the server while connected, else null.</summary>
-        public NetConnection ServerConnection
-        {
-            get { return this.Connections.FirstOrDefault(); }
-        }
-
-        /// <summary>Status of the last connection made (Disconnected before any).</summary>
-        public NetConnectionStatus ConnectionStatus
-        {
-            get
-            {
-                var current = this.connection;
-                return current == null ? NetConnectionStatus.Disconnected : current.Status;
-            }
-        }
-
         public NetConnection Connect(string host, int port)
         {
             return this.Connect(host, port, null);
@@ -37,7 +20,7 @@ namespace Lidgren.Network
         /// <summary>
         /// Connects in the background. StatusChanged(Connected) is queued once the server accepted, or
         /// StatusChanged(Disconnected, reason) when it could not connect; while nothing listens on the port it
-        /// retries for about 15 s (ConnectionStatus stays InitiatedConnect). The server reads the hail message
+        /// retries for about 15 s. The server reads the hail message
         /// as the connection's RemoteHailMessage. A new Connect is allowed once the last one is disconnected.
         /// </summary>
         public NetConnection Connect(string host, int port, NetOutgoingMessage hailMessage)

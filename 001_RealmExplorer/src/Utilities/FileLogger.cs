@@ -16,11 +16,6 @@ namespace RealmExplorer.Utilities
     private static string logsPath = Path.Combine(
       Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".RealmExplorer"), "Logs");
 
-    public static string LogsPath
-    {
-      get { return logsPath; }
-    }
-
     public static void OverrideLogsPath(string path)
     {
       lock (fileLock)
@@ -46,12 +41,9 @@ namespace RealmExplorer.Utilities
 
     public static void LogException(Exception exception)
     {
-      Write("EXCEPTION", exception == null ? "(null)" : exception.ToString());
+      Write("EXCEPTION", exception.ToString());
     }
 
-    /// <summary>
-    /// A failure to write (disk full, no rights) is dropped so that logging never stops the caller.
-    /// </summary>
     private static void Write(string level, string message)
     {
       DateTime now = DateTime.Now;
@@ -59,17 +51,8 @@ namespace RealmExplorer.Utilities
 
       lock (fileLock)
       {
-        try
-        {
-          Directory.CreateDirectory(logsPath);
-          File.AppendAllText(Path.Combine(logsPath, now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + ".log"), line);
-        }
-        catch (IOException)
-        {
-        }
-        catch (UnauthorizedAccessException)
-        {
-        }
+        Directory.CreateDirectory(logsPath);
+        File.AppendAllText(Path.Combine(logsPath, now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + ".log"), line);
       }
     }
   }

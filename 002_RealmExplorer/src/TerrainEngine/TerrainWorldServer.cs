@@ -130,8 +130,7 @@ namespace TerrainEngine
                 SaveAll();
 
                 // SaveAll only queues blocks; this waits until the worker threads have drained the
-                // save queue before IsRunning is cleared and they stop. The game server stops the
-                // world twice (Stop and Shutdown): once stopped, no thread drains a later queue.
+                // save queue before IsRunning is cleared and they stop.
                 while (IsSaving() && IsRunning)
                     System.Threading.Thread.Sleep(10);
 

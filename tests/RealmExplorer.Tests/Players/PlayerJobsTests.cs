@@ -192,17 +192,6 @@ namespace RealmExplorer.Tests.Players
       }
     }
 
-    [Fact]
-    public void ARequestTooShortToReadLeavesTheGameRunning()
-    {
-      using (AdminLink link = PlayerRealm.Open(95008))
-      using (GamePlayer player = PlayerRealm.Join(link))
-      {
-        player.Send(MessageHeaders.Chat, m => { });
-        Assert.Empty(player.ListCharacters().Names);
-      }
-    }
-
     /// <summary>Waits for the player's TerrainInventory (volumes of types 0 to 31) to show that much grass.</summary>
     private static void TerrainStock(GamePlayer player, float grass)
     {

@@ -25,8 +25,7 @@ namespace RealmExplorer.Server.Components
 		public float ProbabilityModifier { get; set; }
 		public List<WeatherState> CurrentWeather { get; set; }
 		public bool CurrentWeatherSystemInitialized { get; set; }
-		// The weather tables are built by Initialize, so they are not stored (reading them back would
-		// append a second copy to the tables the constructor made).
+		// Built by Initialize, not stored.
 		[System.Xml.Serialization.XmlIgnore]
 		public List<WeatherPattern> Patterns { get; set; }
 		public float HoursPerState { get; set; }

@@ -5,8 +5,7 @@ using System.Xml.Serialization;
 namespace RealmExplorer.Server.Data
 {
     /// <summary>
-    /// Reads and writes the XML files of the data access layers. A file is written beside its
-    /// target first and then moved over it, so a failed write leaves the previous file whole.
+    /// Reads and writes the XML files of the data access layers.
     /// </summary>
     internal static class DataStore
     {
@@ -27,17 +26,10 @@ namespace RealmExplorer.Server.Data
         {
             Directory.CreateDirectory(Path.GetDirectoryName(file));
 
-            string temporaryFile = file + ".tmp";
-            using (StreamWriter writer = new StreamWriter(temporaryFile, false, Encoding.UTF8))
+            using (StreamWriter writer = new StreamWriter(file, false, Encoding.UTF8))
             {
                 serializer.Serialize(writer, value);
             }
-
-            if (File.Exists(file))
-            {
-                File.Delete(file);
-            }
-            File.Move(temporaryFile, file);
         }
     }
 }

@@ -80,11 +80,6 @@ namespace RealmExplorer.Server.Data
         {
             Player player = server.GetComponent<Player>(entity);
             Identity identity = server.GetComponent<Identity>(entity);
-            if (player == null || identity == null)
-            {
-                Logger.LogError("PlayerDal.Save: the entity has no Player or no Identity, nothing saved.");
-                return;
-            }
 
             StoredCharacter character = new StoredCharacter
             {

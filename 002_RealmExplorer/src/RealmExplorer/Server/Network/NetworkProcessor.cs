@@ -260,15 +260,7 @@ namespace RealmExplorer.Server.Network
 
                             if (MessageHandlerMethods[messageType] != null)
                             {
-                                try
-                                {
-                                    MessageHandlerMethods[messageType](_message);
-                                }
-                                catch (Exception e)
-                                {
-                                    // A request its handler fails on (e.g. too short to read) must not end the main loop.
-                                    Logger.LogException(e);
-                                }
+                                MessageHandlerMethods[messageType](_message);
 
                                 if (messageType > 16) breakLoop = false; // Only invoke one message per iteration...
                             }

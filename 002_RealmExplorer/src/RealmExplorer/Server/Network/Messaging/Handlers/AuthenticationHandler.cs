@@ -117,7 +117,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                characterList.Count, (characterList.Count != 1) ? "s" : "", username, ipAddress));
 
             outgoing.CustomRecipients.Add(player);
-            NetworkProcessor.SendMessage(outgoing, false); // sent before Ready
+            NetworkProcessor.SendMessage(outgoing, false);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }
 
             outgoing.CustomRecipients.Add(player);
-            NetworkProcessor.SendMessage(outgoing, false); // sent before Ready
+            NetworkProcessor.SendMessage(outgoing, false);
         }
         #endregion
 
@@ -285,7 +285,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
             }            
 
             outgoing.CustomRecipients.Add(player);
-            NetworkProcessor.SendMessage(outgoing, false); // sent before Ready
+            NetworkProcessor.SendMessage(outgoing, false);
         }
 
         
