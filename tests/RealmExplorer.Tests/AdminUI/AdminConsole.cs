@@ -13,13 +13,13 @@ namespace RealmExplorer.Tests.AdminUI
 {
   /// <summary>
   /// The admin console's window, opened as the program opens it, on a realm server started in this
-  /// process (see AdminLink). Controls are found by their designer names.
+  /// process (see PlayerRealm). Controls are found by their designer names.
   /// </summary>
   internal sealed class AdminConsole : IDisposable
   {
     public AdminConsole(int realmId, Action<Settings> configure = null, string password = AdminLink.AdminPassword)
     {
-      Link = new AdminLink(realmId, configure);
+      Link = Players.PlayerRealm.Open(realmId, configure);
       Form = new RealmRunningForm("localhost", Link.Server.Settings.Port, password, false, new RealmExplorerServer());
       Form.Show();
     }

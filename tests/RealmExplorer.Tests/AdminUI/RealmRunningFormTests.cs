@@ -1,12 +1,14 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Artemis;
 using RealmExplorer.Network;
 using RealmExplorer.Server.Admin.UI.Forms;
 using RealmExplorer.Server.Components;
+using RealmExplorer.Tests.Players;
 using RealmExplorer.Tests.ServerAPI;
 using RealmExplorer.Tests.UICommon;
 using RealmExplorer.UI.Common.Forms.Dialogs;
@@ -119,6 +121,9 @@ namespace RealmExplorer.Tests.AdminUI
           var bans = console.Get<vListBox>("vListBoxServerBans");
           console.Until(() => bans.Items.Any(i => i.Text == "[singleplayer]: griefing"), "the ban in the list");
           Assert.Equal("singleplayer", console.Link.Server.Settings.Bans.Single().Username);
+          console.ShowTab("vTabPageServerControl");
+          console.Get<vButton>("vButtonForceRealmSave").PerformClick();
+          console.Until(() => File.Exists(console.Link.BansFile) && File.ReadAllText(console.Link.BansFile).Contains("griefing"), "the ban saved to Bans.xml");
 
           console.ShowTab("vTabPageBans");
           bans.SelectedItem = bans.Items.Single();
@@ -133,9 +138,10 @@ namespace RealmExplorer.Tests.AdminUI
     }
 
     [Fact]
-    public void SentChatComesBackAsRedServerChat()
+    public void SentChatComesBackAsRedServerChatAndReachesThePlayer()
     {
       using (var console = new AdminConsole(93005))
+      using (var player = PlayerRealm.Enter(console.Link, "Listener"))
       {
         console.WaitConnected();
         console.ShowTab("vTabPageChat");
@@ -149,6 +155,7 @@ namespace RealmExplorer.Tests.AdminUI
         Assert.EndsWith(": Restart at noon", chat.Items.Single().Text);
         Assert.Equal(Color.Red, chat.Items.Single().TextColor);
         Assert.Equal(string.Empty, console.Get<vTextBox>("vTextBoxAdminChat").Text);
+        Assert.Equal(ChatChannels.ServerForced, player.Hear(line => line.Text == "Restart at noon").Channel);
       }
     }
 

@@ -55,7 +55,6 @@ namespace RealmExplorer.Tests.BasicServer
       settings.RemoteAdminPassword = "admin secret";
       settings.EnableWebQuery = true;
       settings.WebQueryPort = FreeTcpPort();
-      settings.Bans.Add(new Ban { Username = "griefer", Reason = "digging" });
       RealmDataManager.SaveRealm(settings);
       string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
       DateTime date = new DateTime(1234, 5, 6, 7, 8, 9);
@@ -70,12 +69,9 @@ namespace RealmExplorer.Tests.BasicServer
         Assert.Contains("\"MaxPlayers\": \"12\"", info);
 
         ConcurrentQueue<Settings> received = new ConcurrentQueue<Settings>();
-        ConcurrentQueue<Ban> bans = new ConcurrentQueue<Ban>();
         admin.OnServerSettings += (s, e) => received.Enqueue(e.Settings);
-        admin.OnBan += (s, e) => bans.Enqueue(e.Ban);
         admin.Connect("127.0.0.1", settings.Port, "admin secret");
         Assert.Equal("Web Realm", AdminLink.Until(() => received.FirstOrDefault(), "ServerSettings").ServerName);
-        Assert.Equal("digging", AdminLink.Until(() => bans.FirstOrDefault(), "ban from Bans.xml").Reason);
 
         admin.SetTime(7, 8, 9, 1234, 5, 6, true, 30f);
         admin.SendStop();

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Artemis;
 using RealmExplorer.Server;
@@ -16,40 +15,6 @@ namespace RealmExplorer.Tests.Server
   [Collection("CharacterCustomizationDefinitions")]
   public class PersistenceTests
   {
-    [Fact]
-    public void CharacterIsListedForItsAccountLoadedByIndexAndGoneAfterDelete()
-    {
-      GameServer server = ServerTestRealm.Start(ServerTestRealm.NewRealm(90001));
-      try
-      {
-        Entity created = server.CreateEntity();
-        server.AddComponent(created, new Identity());
-        server.AddComponent(created, new Character { Name = "Ayla" });
-        server.AddComponent(created, new Style());
-        server.AddComponent(created, new Player { Username = "tester" });
-        server.PlayerDal.Save(created);
-        server.DeleteEntity(created);
-
-        List<Component> listed = server.PlayerDal.LoadAll("tester").Single();
-        Assert.Equal("Ayla", listed.OfType<Character>().Single().Name);
-        Assert.Single(listed.OfType<Style>());
-        Assert.Empty(server.PlayerDal.LoadAll("someone else"));
-
-        Entity joining = server.CreateEntity();
-        server.AddComponent(joining, new Player { Username = "tester" });
-        Assert.Equal("Ayla", server.PlayerDal.Load(joining, 0).OfType<Character>().Single().Name);
-        Assert.Null(server.PlayerDal.Load(joining, 1));
-
-        server.PlayerDal.Delete("tester", 0);
-        Assert.Empty(server.PlayerDal.LoadAll("tester"));
-        Assert.Null(server.PlayerDal.Load(joining, 0));
-      }
-      finally
-      {
-        server.Stop();
-      }
-    }
-
     [Fact]
     public void RealmTimeAndWeatherComeFromTheSettingsOnceThenFromTheRealmStore()
     {

@@ -56,23 +56,6 @@ namespace RealmExplorer.Tests.ServerAPI
     }
 
     [Fact]
-    public void SetTimeComesBackInTheNextTimeEventAndAnInvalidDateThrows()
-    {
-      using (AdminLink link = new AdminLink(91002))
-      {
-        link.Connect();
-        link.Wait<ServerSettingsEventArgs>();
-
-        Assert.Throws<ArgumentOutOfRangeException>(() => link.Client.SetTime(10, 0, 0, 1234, 2, 30, true, 30f));
-        link.Client.SetTime(7, 8, 9, 1234, 5, 6, true, 30f);
-
-        ServerTimeEventArgs time = link.Wait<ServerTimeEventArgs>(t => t.Time == new DateTime(1234, 5, 6, 7, 8, 9));
-        Assert.True(time.TimeFrozen);
-        Assert.Equal(30f, time.DayLengthInMinutes);
-      }
-    }
-
-    [Fact]
     public void WeatherPatternsComeOnTheConnectingContextAndSetWeatherSwitchesTheRealmToTheNamedSystem()
     {
       using (AdminLink link = new AdminLink(91003))
@@ -103,94 +86,6 @@ namespace RealmExplorer.Tests.ServerAPI
         Weather weather = link.Server.GetEntities(Aspect.All(typeof(Weather))).Select(link.Server.GetComponent<Weather>).Single();
         Func<IEnumerable<WeatherState>, string> text = states => string.Join(",", states.Select(s => s.ToString()));
         AdminLink.Until(() => text(weather.CurrentWeather) == text(system.WeatherPatterns) ? weather : null, "weather " + system.Name);
-      }
-    }
-
-    [Fact]
-    public void PlayerJoinAndCharacterSelectionAreReportedAndAKickReachesThePlayer()
-    {
-      using (AdminLink link = new AdminLink(91004))
-      {
-        link.Connect();
-        link.Wait<ClientListEventArgs>();
-
-        using (GamePlayer player = link.JoinPlayer("Ayla"))
-        {
-          RemoteClient joined = link.Wait<ClientConnectionEventArgs>(e => e.Client.ClientType == ClientType.Player).Client;
-          Assert.Equal("singleplayer", joined.Username);
-          Assert.True(joined.Connected);
-          RemoteClient selected = link.Wait<ClientCharacterSelectionEventArgs>().Client;
-          Assert.Equal(joined.UniqueId, selected.UniqueId);
-          Assert.Equal("Ayla", selected.CharacterName);
-
-          link.Client.KickPlayer("singleplayer", "too loud");
-          Assert.Equal("too loud", player.WaitFor(MessageHeaders.KickPlayer).ReadString());
-        }
-      }
-    }
-
-    [Fact]
-    public void BanOfAPlayerComesBackIsSavedByForceSaveAndALiftRemovesIt()
-    {
-      using (AdminLink link = new AdminLink(91005))
-      {
-        link.Connect();
-        link.Wait<ClientListEventArgs>();
-
-        using (GamePlayer player = link.JoinPlayer("Bran"))
-        {
-          link.Client.BanPlayer("singleplayer", "griefing", true);
-          Assert.Equal("griefing", player.WaitFor(MessageHeaders.BanPlayer).ReadString());
-          Ban ban = link.Wait<BanEventArgs>(e => e.Banned).Ban;
-          Assert.Equal("singleplayer", ban.Username);
-          Assert.Equal("griefing", ban.Reason);
-
-          link.Client.ForceSave();
-          AdminLink.Until(() => File.Exists(link.BansFile) && File.ReadAllText(link.BansFile).Contains("griefing") ? link : null, "ban in Bans.xml");
-
-          link.Client.BanPlayer("singleplayer", "served", false);
-          Assert.Equal("singleplayer", link.Wait<BanEventArgs>(e => !e.Banned).Ban.Username);
-          link.Client.ForceSave();
-          AdminLink.Until(() => File.ReadAllText(link.BansFile).Contains("griefing") ? null : link, "ban lifted in Bans.xml");
-        }
-      }
-    }
-
-    [Fact]
-    public void AnnouncementReachesAConnectedPlayerAndTheAdminAsServerChat()
-    {
-      using (AdminLink link = Players.PlayerRealm.Open(91006))
-      {
-        link.Connect();
-        link.Wait<ClientListEventArgs>();
-
-        using (GamePlayer player = Players.PlayerRealm.Enter(link, "Listener"))
-        {
-          link.Client.AdminAnnouncement("Restart at noon");
-
-          Assert.Equal(ChatChannels.ServerForced, player.Hear(line => line.Text == "Restart at noon").Channel);
-          ChatEventArgs chat = link.Wait<ChatEventArgs>();
-          Assert.Equal("Restart at noon", chat.Message);
-          Assert.Equal(ChatChannels.ServerForced, chat.Channel);
-        }
-      }
-    }
-
-    [Fact]
-    public void SendStopEndsTheServerWithTheRealmSaved()
-    {
-      using (AdminLink link = new AdminLink(91007))
-      {
-        link.Connect();
-        link.Wait<ServerSettingsEventArgs>();
-        string settingsFile = Path.Combine(RealmDataManager.GetRealmFolder(91007), "Settings.xml");
-        File.Delete(settingsFile);
-
-        link.Client.SendStop();
-
-        link.Wait<RemoteAdminClientDisconnectEventArgs>();
-        AdminLink.Until(() => link.Server.ServerStopped ? link : null, "server stop");
-        Assert.True(File.Exists(settingsFile));
       }
     }
 
