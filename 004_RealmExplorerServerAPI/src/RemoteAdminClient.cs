@@ -283,17 +283,9 @@ namespace RealmExplorer.Network
                     continue;
                 }
 
-                try
+                if (!session.Stopped)
                 {
-                    if (!session.Stopped)
-                    {
-                        this.HandleMessage(session, message);
-                    }
-                }
-                catch (Exception exception)
-                {
-                    // A message the client cannot read is dropped; the connection goes on.
-                    Trace.WriteLine("[RemoteAdminClient] " + exception);
+                    this.HandleMessage(session, message);
                 }
 
                 session.Client.Recycle(message);
