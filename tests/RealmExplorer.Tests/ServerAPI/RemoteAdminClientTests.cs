@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using Artemis;
 using RealmExplorer.Network;
 using RealmExplorer.Rpg.Weather;
 using RealmExplorer.Server;
@@ -73,7 +72,7 @@ namespace RealmExplorer.Tests.ServerAPI
     }
 
     [Fact]
-    public void WeatherPatternsComeOnTheConnectingContextAndSetWeatherSwitchesTheRealmToTheNamedSystem()
+    public void WeatherPatternsComeOnTheConnectingContextAndSetWeatherStartsTheNamedSystemsStatesAtTheRealmsTime()
     {
       using (AdminLink link = new AdminLink(91003))
       {
@@ -95,14 +94,19 @@ namespace RealmExplorer.Tests.ServerAPI
         {
           context.RunPosted();
           WeatherPatternsEventArgs patterns = link.Received<WeatherPatternsEventArgs>().FirstOrDefault();
-          return patterns == null ? null : patterns.Patterns.Last().Systems.Last();
+          return patterns == null ? null : patterns.Patterns.Last().Systems.Single(s => s.Name == "Storm");
         }, "weather patterns");
+        link.Client.SetTime(12, 0, 0, 2000, 6, 1, true, 60f);
+        link.Wait<ServerTimeEventArgs>(t => t.Time == new DateTime(2000, 6, 1, 12, 0, 0));
 
         link.Client.SetWeather(system.Name);
 
-        Weather weather = link.Server.GetEntities(Aspect.All(typeof(Weather))).Select(link.Server.GetComponent<Weather>).Single();
-        Func<IEnumerable<WeatherState>, string> text = states => string.Join(",", states.Select(s => s.ToString()));
-        AdminLink.Until(() => text(weather.CurrentWeather) == text(system.WeatherPatterns) ? weather : null, "weather " + system.Name);
+        // Storm's 12 states take 2 hours each: 80 minutes of transition, then 40 static.
+        Func<WeatherState, WeatherState, int, WeatherStateEventArgs> step = (from, to, hour) => link.Wait<WeatherStateEventArgs>(w =>
+          w.StartState.ToString() == from.ToString() && w.TargetState.ToString() == to.ToString() && w.StartTime == new DateTime(1, 6, 1, hour, 0, 0));
+        Assert.Equal(new DateTime(1, 6, 1, 13, 20, 0), step(WeatherState.FewClouds, system.WeatherPatterns[0], 12).EndTime);
+        link.Client.SetTime(14, 0, 0, 2000, 6, 1, true, 60f);
+        step(system.WeatherPatterns[0], system.WeatherPatterns[1], 14);
       }
     }
 
