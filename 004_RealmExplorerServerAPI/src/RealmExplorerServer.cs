@@ -51,7 +51,7 @@ namespace RealmExplorer.Server.API
             {
                 WindowStyle = ProcessWindowStyle.Normal,
                 Arguments = "-realm " + realmId,
-                FileName = ".\\Server\\RealmExplorer.Server.BasicServer.exe"
+                FileName = Path.Combine("Server", "RealmExplorer.Server.BasicServer.exe")
             };
 
             this.ServerProcess = Process.Start(serverStartInfo);
