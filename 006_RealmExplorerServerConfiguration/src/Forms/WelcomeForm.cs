@@ -130,6 +130,8 @@ namespace RealmExplorer.Server.Configuration.UI.Forms
             // one close.
             this.realmConfigForm.Closing += (object o, System.ComponentModel.CancelEventArgs args) =>
             {
+                // Undoes the disable done in vListBoxRealmList_MouseUp; Mono does not close a disabled form.
+                this.Enabled = true;
                 if (this.realmConfigForm.CloseWelcome)
                 {
                     this.Close();
@@ -141,8 +143,6 @@ namespace RealmExplorer.Server.Configuration.UI.Forms
                     this.realmConfigForm.Hide();
                     LoadServerList();
                     this.Show();
-                    // Undoes the disable done in vListBoxRealmList_MouseUp.
-                    this.Enabled = true;
                 }                
             };
         }

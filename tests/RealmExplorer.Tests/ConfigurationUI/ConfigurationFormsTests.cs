@@ -119,6 +119,14 @@ namespace RealmExplorer.Tests.ConfigurationUI
       Assert.Equal(-1, Field<Realm>(config, "ThisRealm").Settings.RealmId);
     }
 
+    [Fact]
+    public void ClosingTheRealmFormWithItsXClosesTheLauncher()
+    {
+      var config = Open(Saved(92103));
+      Field<vButton>(config, "closeButton").PerformClick();
+      Pump(() => welcome.IsDisposed);
+    }
+
     /// <summary>
     /// A saved multi-player realm with that id and a unique name.
     /// </summary>
