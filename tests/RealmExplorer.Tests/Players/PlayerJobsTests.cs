@@ -52,6 +52,29 @@ namespace RealmExplorer.Tests.Players
     }
 
     [Fact]
+    public void ACharacterReenteringGetsItsTerrainWhenReadyComesAfterItsTransformWasProcessed()
+    {
+      using (AdminLink link = PlayerRealm.Open(95010))
+      {
+        ulong left;
+        using (GamePlayer first = PlayerRealm.Enter(link, "Ayla"))
+        {
+          left = first.EntityId;
+        }
+        AdminLink.Until(() => link.Server.GetEntity(left) == null ? link : null, "the character saved on leaving");
+
+        using (GamePlayer player = PlayerRealm.Join(link))
+        {
+          Assert.Null(player.SelectCharacter(0));
+          Transform loaded = AdminLink.Until(() => link.Server.GetComponent<Transform>(link.Server.GetEntity(player.EntityId)), "the stored transform");
+          AdminLink.Until(() => loaded.IsDirty ? null : loaded, "the transform processed");
+          player.Ready();
+          player.Terrain(t => t[0] == 2);
+        }
+      }
+    }
+
+    [Fact]
     public void AnAccountKeepsAtMostMaxCharactersAndADeletedOneLeavesTheList()
     {
       using (AdminLink link = PlayerRealm.Open(95002, s => s.MaxCharactersPerAccount = 2))

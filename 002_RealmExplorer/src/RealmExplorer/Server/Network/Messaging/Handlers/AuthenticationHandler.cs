@@ -427,6 +427,7 @@ namespace RealmExplorer.Server.Network.Messaging.Handlers
                         true);
 
                     player.InitTerrainObject();
+                    player.TerrainObject.SetPosition(transformComponent.Position.x, transformComponent.Position.y, transformComponent.Position.z);
 
                     var characterComponent = EntityLayer.GetComponent<Character>(player.Entity);
                     if (characterComponent != null)
