@@ -21,7 +21,7 @@ namespace RealmExplorer.Tests.Players
   {
     private const byte Swap = 1, Drop = 2, Split = 5, SplitDrop = 6;
     private const byte Acquire = 1, Consume = 2;
-    private const byte PutInto = 3;
+    private const byte PutInto = 3, ContainerDrop = 6, ContainerSplit = 11;
     private const byte GrassType = 1;
 
     [Fact]
@@ -177,22 +177,24 @@ namespace RealmExplorer.Tests.Players
       using (AdminLink link = PlayerRealm.Open(95006))
       using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
       {
-        player.TerrainInventoryAction(Acquire, GrassType, 20);
-        player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Grass"));
-        player.Craft(link.Server.GetTemplateId("Basket"), 1, 0);
-        List<ItemSlot> slots = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Basket"));
-        player.InventoryAction(Drop, (byte)slots.FindIndex(i => i.Name == "Basket"), 0);
-        ulong basket = player.ItemEntity("Basket");
-
-        player.Interact(basket);
-        player.Component(MessageHeaders.ComponentContainer, basket, m => m.ReadBoolean(), open => open);
-        Assert.Equal(8, player.InventoryOf(basket, s => true).Count);
-
-        player.ContainerAction(basket, PutInto, (byte)slots.FindIndex(i => i.Name == "Grass"), 0, 0);
-        Assert.Equal(10, player.InventoryOf(basket, s => s[0].Name == "Grass")[0].Quantity);
+        ulong basket = BasketOfGrass(link, player);
 
         player.Rotate(basket, 90);
         player.TransformOf(basket, t => t[3] == 90);
+      }
+    }
+
+    [Fact]
+    public void GrassInABasketIsSplitAndDropped()
+    {
+      using (AdminLink link = PlayerRealm.Open(95009))
+      using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
+      {
+        ulong basket = BasketOfGrass(link, player);
+        player.ContainerAction(basket, ContainerSplit, 0, 1, 4);
+        player.InventoryOf(basket, s => s[0].Quantity == 6 && s[1].Quantity == 4);
+        player.ContainerAction(basket, ContainerDrop, 1, 0, 0);
+        player.InventoryOf(basket, s => s[0].Quantity == 6 && s[1].Quantity == 0);
       }
     }
 
@@ -224,6 +226,28 @@ namespace RealmExplorer.Tests.Players
         player.Send(MessageHeaders.Chat, m => { });
         Assert.Empty(player.ListCharacters().Names);
       }
+    }
+
+    /// <summary>
+    /// Gathers 20 grass, crafts a Basket from 10 of them, drops and opens it, and puts the other
+    /// 10 into its first slot; returns the basket.
+    /// </summary>
+    private static ulong BasketOfGrass(AdminLink link, GamePlayer player)
+    {
+      player.TerrainInventoryAction(Acquire, GrassType, 20);
+      player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Grass"));
+      player.Craft(link.Server.GetTemplateId("Basket"), 1, 0);
+      List<ItemSlot> slots = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Basket"));
+      player.InventoryAction(Drop, (byte)slots.FindIndex(i => i.Name == "Basket"), 0);
+      ulong basket = player.ItemEntity("Basket");
+
+      player.Interact(basket);
+      player.Component(MessageHeaders.ComponentContainer, basket, m => m.ReadBoolean(), open => open);
+      Assert.Equal(8, player.InventoryOf(basket, s => true).Count);
+
+      player.ContainerAction(basket, PutInto, (byte)slots.FindIndex(i => i.Name == "Grass"), 0, 0);
+      Assert.Equal(10, player.InventoryOf(basket, s => s[0].Name == "Grass")[0].Quantity);
+      return basket;
     }
 
     /// <summary>Waits for the player's TerrainInventory (volumes of types 0 to 31) to show that much grass.</summary>

@@ -15,12 +15,6 @@ namespace RealmExplorer.Rpg.Inventory {
 		UnEquip = 4,
 		Split = 5,
 		SplitDrop = 6,
-		Tidy = 7,
-
-		// Container actions with no inventory counterpart
-		HarvestStart = 8,
-		HarvestFinish = 9,
-		ConsumeFinish = 10,
-		BuyItem = 11
+		Tidy = 7
 	}
 }

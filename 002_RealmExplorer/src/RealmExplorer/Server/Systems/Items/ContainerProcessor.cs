@@ -92,7 +92,7 @@ namespace RealmExplorer.Server.Systems.Items
                         inventory.Observers.Remove(actor);
                         break;
                     case ContainerActionType.Drop:
-                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.HarvestStart, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Drop, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                     case ContainerActionType.Equip:
                         Artemis.Entity receiverItemEntityAsStart = EntityLayer.GetEntity(action.ActorId);
@@ -105,12 +105,12 @@ namespace RealmExplorer.Server.Systems.Items
 
                         Artemis.Entity gainhItemEntity = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (gainhItemEntity != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsStart), new InventoryAction() { ActionType = InventoryActionType.HarvestFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsStart), new InventoryAction() { ActionType = InventoryActionType.Equip, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                     case ContainerActionType.SplitPutInto:
                         Artemis.Entity gainItemEntity = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (gainItemEntity != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.ConsumeFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                     case ContainerActionType.SplitTakeFrom:
                         Artemis.Entity receiverItemEntityAsGain = EntityLayer.GetEntity(action.ActorId);
@@ -123,7 +123,7 @@ namespace RealmExplorer.Server.Systems.Items
 
                         Artemis.Entity harvestItemEntity = InventoryProcessor.GetItemEntityInSlot(otherInventory, action.SourceSlot);
                         if (harvestItemEntity != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(receiverItemEntityAsGain, otherInventory, inventory, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsGain), null, new InventoryAction() { ActionType = InventoryActionType.ConsumeFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                            changed = InventoryProcessor.ProcessInventoryAction(receiverItemEntityAsGain, otherInventory, inventory, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsGain), null, new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                     case ContainerActionType.SplitDrop:
                         Artemis.Entity returningEntity = EntityLayer.GetEntity(action.ActorId);
@@ -136,10 +136,10 @@ namespace RealmExplorer.Server.Systems.Items
 
                         Artemis.Entity returningItem = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (returningItem != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(returningEntity), new InventoryAction() { ActionType = InventoryActionType.ConsumeFinish, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(returningEntity), new InventoryAction() { ActionType = InventoryActionType.SplitDrop, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                     case ContainerActionType.Split:
-                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.BuyItem, Quantity = action.Quantity });
+                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                 }
 
