@@ -172,12 +172,15 @@ namespace RealmExplorer.Tests.Players
     }
 
     [Fact]
-    public void ABasketOnTheGroundOpensTakesGrassInAndTurns()
+    public void ABasketOnTheGroundTakesGrassOutOfTheTerrainStockAndTurns()
     {
       using (AdminLink link = PlayerRealm.Open(95006))
       using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
       {
         ulong basket = BasketOfGrass(link, player);
+        // Crafting took 10 grass from the stock; the other 10 went into the basket.
+        TerrainStock(player, 10);
+        TerrainStock(player, 0);
 
         player.Rotate(basket, 90);
         player.TransformOf(basket, t => t[3] == 90);

@@ -144,7 +144,10 @@ namespace RealmExplorer.Server.Systems.Items
                 }
 
                 if (changed && otherInventory != null)
+                {
                     EntityLayer.NetworkFlush(otherInventory);
+                    InventoryProcessor.RecalculateTerrainInventory(otherInventory);
+                }
             }
 
             container.Actions.Clear();
