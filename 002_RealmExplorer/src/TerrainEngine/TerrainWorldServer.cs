@@ -93,11 +93,14 @@ namespace TerrainEngine
 
             this.TerrainSave.Init(this);
         }
-        public TerrainWorldServer(string GeneratorPath, ITerrainSave TerrainSave = null)
+        public TerrainWorldServer(string GeneratorPath, ITerrainSave TerrainSave = null, string Seed = null)
         {
             if (GeneralLog.DrawLogs)
                 GeneralLog.Log("Server Starting on path :" + GeneratorPath);
             Generator = XmlMgr.GetXMLFile<WorldGenerator>(GeneratorPath);
+            // A given seed replaces the world file's before the generators read IntSeed.
+            if (Seed != null)
+                Generator.Information.Seed = Seed;
             this.IsServer = true;
 
             if (TerrainSave == null)

@@ -75,6 +75,14 @@ namespace RealmExplorer.Tests.Players
     }
 
     [Fact]
+    public void TheRealmSeedShapesTheGroundSurface()
+    {
+      float[] apple = Surface(95011, "apple");
+      Assert.Equal(apple, Surface(95012, "apple"));
+      Assert.NotEqual(apple, Surface(95013, "pear"));
+    }
+
+    [Fact]
     public void AnAccountKeepsAtMostMaxCharactersAndADeletedOneLeavesTheList()
     {
       using (AdminLink link = PlayerRealm.Open(95002, s => s.MaxCharactersPerAccount = 2))
@@ -257,6 +265,22 @@ namespace RealmExplorer.Tests.Players
     private static void TerrainStock(GamePlayer player, float grass)
     {
       player.Component(MessageHeaders.ComponentTerrainInventory, player.EntityId, m => { m.ReadFloat(); return m.ReadFloat(); }, v => v == grass);
+    }
+
+    /// <summary>
+    /// The voxel volumes of the block holding the ground level (world y 1000) in a new realm with
+    /// that seed, once a player standing there has received it.
+    /// </summary>
+    private static float[] Surface(int realmId, string seed)
+    {
+      using (AdminLink link = PlayerRealm.Open(realmId, s => s.FriendlySeed = seed))
+      using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
+      {
+        player.MoveTo(0, 1000, 0, 0);
+        player.Terrain(t => t[0] == 2 && t[1] == 0 && t[2] == 15 && t[3] == 0);
+        VectorI3 block = new VectorI3(0, 15, 0);
+        return Enumerable.Range(0, 64 * 64 * 64).Select(i => link.Server.GetVoxelVolume(block, new VectorI3(i % 64, i / 64 % 64, i / 4096))).ToArray();
+      }
     }
 
     private static void PositionOf(AdminLink link, GamePlayer player, float x)

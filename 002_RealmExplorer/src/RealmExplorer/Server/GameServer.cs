@@ -170,8 +170,8 @@ namespace RealmExplorer.Server
 
                     Enabled = true;
 
-                    // Create the terrain server.
-                    TerrainServer = new TerrainWorldServer(WorldGenerator, new Data.RealmTerrainSave(Settings.RealmId));
+                    // Create the terrain server, generated from the realm's seed.
+                    TerrainServer = new TerrainWorldServer(WorldGenerator, new Data.RealmTerrainSave(Settings.RealmId), Settings.FriendlySeed);
 
                     #region Load Scripts
 
