@@ -21,7 +21,7 @@ namespace RealmExplorer.Tests.Players
   {
     private const byte Swap = 1, Drop = 2, Split = 5, SplitDrop = 6;
     private const byte Acquire = 1, Consume = 2;
-    private const byte PutInto = 3;
+    private const byte PutInto = 3, ContainerDrop = 6, ContainerSplit = 11;
     private const byte GrassType = 1;
 
     [Fact]
@@ -49,6 +49,37 @@ namespace RealmExplorer.Tests.Players
         player.TransformOf(player.EntityId);
         Assert.All(player.Terrain(t => t[0] == 2).Skip(1).Take(3), c => Assert.InRange(c, -1, 1));
       }
+    }
+
+    [Fact]
+    public void ACharacterReenteringGetsItsTerrainWhenReadyComesAfterItsTransformWasProcessed()
+    {
+      using (AdminLink link = PlayerRealm.Open(95010))
+      {
+        ulong left;
+        using (GamePlayer first = PlayerRealm.Enter(link, "Ayla"))
+        {
+          left = first.EntityId;
+        }
+        AdminLink.Until(() => link.Server.GetEntity(left) == null ? link : null, "the character saved on leaving");
+
+        using (GamePlayer player = PlayerRealm.Join(link))
+        {
+          Assert.Null(player.SelectCharacter(0));
+          Transform loaded = AdminLink.Until(() => link.Server.GetComponent<Transform>(link.Server.GetEntity(player.EntityId)), "the stored transform");
+          AdminLink.Until(() => loaded.IsDirty ? null : loaded, "the transform processed");
+          player.Ready();
+          player.Terrain(t => t[0] == 2);
+        }
+      }
+    }
+
+    [Fact]
+    public void TheRealmSeedShapesTheGroundSurface()
+    {
+      float[] apple = Surface(95011, "apple");
+      Assert.Equal(apple, Surface(95012, "apple"));
+      Assert.NotEqual(apple, Surface(95013, "pear"));
     }
 
     [Fact]
@@ -149,27 +180,32 @@ namespace RealmExplorer.Tests.Players
     }
 
     [Fact]
-    public void ABasketOnTheGroundOpensTakesGrassInAndTurns()
+    public void ABasketOnTheGroundTakesGrassOutOfTheTerrainStockAndTurns()
     {
       using (AdminLink link = PlayerRealm.Open(95006))
       using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
       {
-        player.TerrainInventoryAction(Acquire, GrassType, 20);
-        player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Grass"));
-        player.Craft(link.Server.GetTemplateId("Basket"), 1, 0);
-        List<ItemSlot> slots = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Basket"));
-        player.InventoryAction(Drop, (byte)slots.FindIndex(i => i.Name == "Basket"), 0);
-        ulong basket = player.ItemEntity("Basket");
-
-        player.Interact(basket);
-        player.Component(MessageHeaders.ComponentContainer, basket, m => m.ReadBoolean(), open => open);
-        Assert.Equal(8, player.InventoryOf(basket, s => true).Count);
-
-        player.ContainerAction(basket, PutInto, (byte)slots.FindIndex(i => i.Name == "Grass"), 0, 0);
-        Assert.Equal(10, player.InventoryOf(basket, s => s[0].Name == "Grass")[0].Quantity);
+        ulong basket = BasketOfGrass(link, player);
+        // Crafting took 10 grass from the stock; the other 10 went into the basket.
+        TerrainStock(player, 10);
+        TerrainStock(player, 0);
 
         player.Rotate(basket, 90);
         player.TransformOf(basket, t => t[3] == 90);
+      }
+    }
+
+    [Fact]
+    public void GrassInABasketIsSplitAndDropped()
+    {
+      using (AdminLink link = PlayerRealm.Open(95009))
+      using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
+      {
+        ulong basket = BasketOfGrass(link, player);
+        player.ContainerAction(basket, ContainerSplit, 0, 1, 4);
+        player.InventoryOf(basket, s => s[0].Quantity == 6 && s[1].Quantity == 4);
+        player.ContainerAction(basket, ContainerDrop, 1, 0, 0);
+        player.InventoryOf(basket, s => s[0].Quantity == 6 && s[1].Quantity == 0);
       }
     }
 
@@ -192,10 +228,48 @@ namespace RealmExplorer.Tests.Players
       }
     }
 
+    /// <summary>
+    /// Gathers 20 grass, crafts a Basket from 10 of them, drops and opens it, and puts the other
+    /// 10 into its first slot; returns the basket.
+    /// </summary>
+    private static ulong BasketOfGrass(AdminLink link, GamePlayer player)
+    {
+      player.TerrainInventoryAction(Acquire, GrassType, 20);
+      player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Grass"));
+      player.Craft(link.Server.GetTemplateId("Basket"), 1, 0);
+      List<ItemSlot> slots = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Basket"));
+      player.InventoryAction(Drop, (byte)slots.FindIndex(i => i.Name == "Basket"), 0);
+      ulong basket = player.ItemEntity("Basket");
+
+      player.Interact(basket);
+      player.Component(MessageHeaders.ComponentContainer, basket, m => m.ReadBoolean(), open => open);
+      Assert.Equal(8, player.InventoryOf(basket, s => true).Count);
+
+      player.ContainerAction(basket, PutInto, (byte)slots.FindIndex(i => i.Name == "Grass"), 0, 0);
+      Assert.Equal(10, player.InventoryOf(basket, s => s[0].Name == "Grass")[0].Quantity);
+      return basket;
+    }
+
     /// <summary>Waits for the player's TerrainInventory (volumes of types 0 to 31) to show that much grass.</summary>
     private static void TerrainStock(GamePlayer player, float grass)
     {
       player.Component(MessageHeaders.ComponentTerrainInventory, player.EntityId, m => { m.ReadFloat(); return m.ReadFloat(); }, v => v == grass);
+    }
+
+    /// <summary>
+    /// The voxel volumes of the block holding the ground level (world y 1000) in a new realm with
+    /// that seed, once a player standing there has received it.
+    /// </summary>
+    private static float[] Surface(int realmId, string seed)
+    {
+      using (AdminLink link = PlayerRealm.Open(realmId, s => s.FriendlySeed = seed))
+      using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
+      {
+        player.MoveTo(0, 1000, 0, 0);
+        player.Terrain(t => t[0] == 2 && t[1] == 0 && t[2] == 15 && t[3] == 0);
+        VectorI3 block = new VectorI3(0, 15, 0);
+        return Enumerable.Range(0, 64 * 64 * 64).Select(i => link.Server.GetVoxelVolume(block, new VectorI3(i % 64, i / 64 % 64, i / 4096))).ToArray();
+      }
     }
 
     private static void PositionOf(AdminLink link, GamePlayer player, float x)
