@@ -79,12 +79,13 @@ namespace RealmExplorer.Tests.ServerAPI
           return patterns == null ? null : patterns.Patterns.Last().Systems.Single(s => s.Name == "Storm");
         }, "weather patterns");
         link.Client.SetTime(12, 0, 0, 2000, 6, 1, true, 60f);
-        link.Wait<ServerTimeEventArgs>(t => t.Time == new DateTime(2000, 6, 1, 12, 0, 0));
+        // The realm's own system, drawn at its start, takes its next state at the new time.
+        WeatherStateEventArgs drawn = link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(1, 6, 1, 12, 0, 0));
 
         link.Client.SetWeather(system.Name);
 
         // Storm's 12 states take 2 hours each: 80 minutes of transition, then 40 static.
-        Func<WeatherState, WeatherState, int, WeatherStateEventArgs> step = (from, to, hour) => link.Wait<WeatherStateEventArgs>(w =>
+        Func<WeatherState, WeatherState, int, WeatherStateEventArgs> step = (from, to, hour) => link.Wait<WeatherStateEventArgs>(w => w != drawn &&
           w.StartState.ToString() == from.ToString() && w.TargetState.ToString() == to.ToString() && w.StartTime == new DateTime(1, 6, 1, hour, 0, 0));
         Assert.Equal(new DateTime(1, 6, 1, 13, 20, 0), step(WeatherState.FewClouds, system.WeatherPatterns[0], 12).EndTime);
         link.Client.SetTime(14, 0, 0, 2000, 6, 1, true, 60f);
