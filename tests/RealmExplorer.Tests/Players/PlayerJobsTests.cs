@@ -21,7 +21,7 @@ namespace RealmExplorer.Tests.Players
   {
     private const byte Swap = 1, Drop = 2, Split = 5, SplitDrop = 6;
     private const byte Acquire = 1, Consume = 2;
-    private const byte PutInto = 3, ContainerDrop = 6, ContainerSplit = 11;
+    private const byte PutInto = 3, ContainerDrop = 6, SplitPutInto = 8, SplitTakeFrom = 9, ContainerSplitDrop = 10, ContainerSplit = 11;
     private const byte GrassType = 1;
 
     [Fact]
@@ -196,7 +196,7 @@ namespace RealmExplorer.Tests.Players
     }
 
     [Fact]
-    public void GrassInABasketIsSplitAndDropped()
+    public void GrassInABasketIsSplitAndDroppedAndSplitBetweenThePlayerAndTheBasket()
     {
       using (AdminLink link = PlayerRealm.Open(95009))
       using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
@@ -206,6 +206,15 @@ namespace RealmExplorer.Tests.Players
         player.InventoryOf(basket, s => s[0].Quantity == 6 && s[1].Quantity == 4);
         player.ContainerAction(basket, ContainerDrop, 1, 0, 0);
         player.InventoryOf(basket, s => s[0].Quantity == 6 && s[1].Quantity == 0);
+
+        player.TerrainInventoryAction(Acquire, GrassType, 10);
+        int grass = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Grass")).FindIndex(i => i.Name == "Grass");
+        player.ContainerAction(basket, SplitPutInto, (byte)grass, 1, 5);
+        player.InventoryOf(basket, s => s[1].Quantity == 5);
+        player.ContainerAction(basket, SplitTakeFrom, 0, (byte)grass, 4);
+        player.InventoryOf(player.EntityId, s => s[grass].Quantity == 9);
+        player.ContainerAction(basket, ContainerSplitDrop, 1, 0, 2);
+        player.InventoryOf(basket, s => s[0].Quantity == 2 && s[1].Quantity == 3);
       }
     }
 

@@ -107,12 +107,12 @@ namespace RealmExplorer.Server.Systems.Items
                         if (gainhItemEntity != null)
                             changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsStart), new InventoryAction() { ActionType = InventoryActionType.Equip, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.SplitPutInto:
+                    case ContainerActionType.Split:
                         Artemis.Entity gainItemEntity = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (gainItemEntity != null)
                             changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.SplitTakeFrom:
+                    case ContainerActionType.SplitPutInto:
                         Artemis.Entity receiverItemEntityAsGain = EntityLayer.GetEntity(action.ActorId);
                         if (receiverItemEntityAsGain == null)
                             return;
@@ -125,7 +125,7 @@ namespace RealmExplorer.Server.Systems.Items
                         if (harvestItemEntity != null)
                             changed = InventoryProcessor.ProcessInventoryAction(receiverItemEntityAsGain, otherInventory, inventory, EntityLayer.GetComponent<ActionBarSelection>(receiverItemEntityAsGain), null, new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.SplitDrop:
+                    case ContainerActionType.SplitTakeFrom:
                         Artemis.Entity returningEntity = EntityLayer.GetEntity(action.ActorId);
                         if (returningEntity == null)
                             return;
@@ -136,10 +136,10 @@ namespace RealmExplorer.Server.Systems.Items
 
                         Artemis.Entity returningItem = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (returningItem != null)
-                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(returningEntity), new InventoryAction() { ActionType = InventoryActionType.SplitDrop, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                            changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, otherInventory, null, EntityLayer.GetComponent<ActionBarSelection>(returningEntity), new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
-                    case ContainerActionType.Split:
-                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.Split, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
+                    case ContainerActionType.SplitDrop:
+                        changed = InventoryProcessor.ProcessInventoryAction(entity, inventory, inventory, null, null, new InventoryAction() { ActionType = InventoryActionType.SplitDrop, SourceSlot = action.SourceSlot, TargetSlot = action.TargetSlot, Quantity = action.Quantity });
                         break;
                 }
 
