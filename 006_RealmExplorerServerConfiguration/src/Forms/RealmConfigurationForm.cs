@@ -380,8 +380,9 @@ namespace RealmExplorer.Server.Configuration.UI.Forms
             // The realm id cannot be edited on the form, so it is carried over from the current
             // settings.
             int oldRealmId = ThisRealm.Settings.RealmId;
-            // Replaces the whole Settings object. Any property not assigned here, such as
-            // RealmTime, takes the default from the Settings constructor, not the loaded value.
+            // Replaces the whole Settings object. What the form has no field for, such as the
+            // bans and RealmTime, is carried over from the loaded settings.
+            Settings oldSettings = ThisRealm.Settings;
             ThisRealm.Settings = new Settings
             {
                 ServerName = vTextBoxServerName.Text,
@@ -404,7 +405,14 @@ namespace RealmExplorer.Server.Configuration.UI.Forms
                 FreezeWeather = vCheckBoxWeatherFrozen.Checked,
                 FreezeTime = vCheckBoxConfigureTimeFreeze.Checked,
                 Version = (int)vLabelRealmId.Tag,
-                RemoteAdminPassword = vTextBoxRemoteAdminPassword.Text
+                RemoteAdminPassword = vTextBoxRemoteAdminPassword.Text,
+                Bans = oldSettings.Bans,
+                RealmTime = oldSettings.RealmTime,
+                DayLengthInMinutes = oldSettings.DayLengthInMinutes,
+                TimeDilationFactor = oldSettings.TimeDilationFactor,
+                SpawnBlock = oldSettings.SpawnBlock,
+                CurrentWeather = oldSettings.CurrentWeather,
+                Running = oldSettings.Running
             };
 
             foreach (ListItem item in vListBoxWhiteList.Items)

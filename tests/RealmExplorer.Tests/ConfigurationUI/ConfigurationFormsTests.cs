@@ -70,15 +70,21 @@ namespace RealmExplorer.Tests.ConfigurationUI
     }
 
     [Fact]
-    public void EditedRealmIsSavedInItsFolder()
+    public void EditedRealmIsSavedInItsFolderAndKeepsItsBansAndTime()
     {
-      var config = Open(Saved(92101));
+      var config = Open(Saved(92101, settings =>
+      {
+        settings.Bans.Add(new Ban { Username = "griefer" });
+        settings.RealmTime = new DateTime(2020, 5, 6, 7, 8, 0);
+      }));
       Field<vTextBox>(config, "vTextBoxServerName").Text = "Renamed";
       Field<vButton>(config, "vButtonSaveSettings").PerformClick();
 
       string xml = File.ReadAllText(Path.Combine(RealmDataManager.GetRealmFolder(92101), "Settings.xml"));
       Assert.Contains("<ServerName>Renamed</ServerName>", xml);
       Assert.Contains("<RealmId>92101</RealmId>", xml);
+      Assert.Contains("<RealmTime>2020-05-06T07:08:00</RealmTime>", xml);
+      Assert.Contains("griefer", File.ReadAllText(Path.Combine(RealmDataManager.GetRealmFolder(92101), "Bans.xml")));
     }
 
     [Fact]
@@ -128,12 +134,13 @@ namespace RealmExplorer.Tests.ConfigurationUI
     }
 
     /// <summary>
-    /// A saved multi-player realm with that id and a unique name.
+    /// A saved multi-player realm with that id and a unique name, configured further if asked.
     /// </summary>
-    private static string Saved(int realmId)
+    private static string Saved(int realmId, Action<Settings> configure = null)
     {
       Settings settings = ServerTestRealm.NewRealm(realmId);
       settings.ServerName = "Realm " + Guid.NewGuid().ToString("N");
+      configure?.Invoke(settings);
       new Realm(settings).Save();
       return settings.ServerName;
     }
