@@ -520,7 +520,7 @@ namespace RealmExplorer.Network
 
         /// <summary>
         /// Reads the weather component: entity id and delete flag, the start and target states and
-        /// the start and end times. The times come without a year and are given in year 1.
+        /// the start and end times. The times come without a year and are given in year 4, a leap year, so that 29 February is read.
         /// </summary>
         private static WeatherStateEventArgs ReadWeatherState(NetIncomingMessage message)
         {
@@ -540,7 +540,7 @@ namespace RealmExplorer.Network
         private static DateTime ReadWeatherTime(NetIncomingMessage message)
         {
             return new DateTime(
-                DateTime.MinValue.Year, message.ReadRangedInteger(0, 12), message.ReadRangedInteger(0, 30),
+                4, message.ReadRangedInteger(0, 12), message.ReadRangedInteger(0, 30),
                 message.ReadRangedInteger(0, 24), message.ReadRangedInteger(0, 60), message.ReadRangedInteger(0, 60));
         }
 

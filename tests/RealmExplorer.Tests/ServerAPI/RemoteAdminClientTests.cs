@@ -80,16 +80,20 @@ namespace RealmExplorer.Tests.ServerAPI
         }, "weather patterns");
         link.Client.SetTime(12, 0, 0, 2000, 6, 1, true, 60f);
         // The realm's own system, drawn at its start, takes its next state at the new time.
-        WeatherStateEventArgs drawn = link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(1, 6, 1, 12, 0, 0));
+        WeatherStateEventArgs drawn = link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 6, 1, 12, 0, 0));
 
         link.Client.SetWeather(system.Name);
 
         // Storm's 12 states take 2 hours each: 80 minutes of transition, then 40 static.
         Func<WeatherState, WeatherState, int, WeatherStateEventArgs> step = (from, to, hour) => link.Wait<WeatherStateEventArgs>(w => w != drawn &&
-          w.StartState.ToString() == from.ToString() && w.TargetState.ToString() == to.ToString() && w.StartTime == new DateTime(1, 6, 1, hour, 0, 0));
-        Assert.Equal(new DateTime(1, 6, 1, 13, 20, 0), step(WeatherState.FewClouds, system.WeatherPatterns[0], 12).EndTime);
+          w.StartState.ToString() == from.ToString() && w.TargetState.ToString() == to.ToString() && w.StartTime == new DateTime(4, 6, 1, hour, 0, 0));
+        Assert.Equal(new DateTime(4, 6, 1, 13, 20, 0), step(WeatherState.FewClouds, system.WeatherPatterns[0], 12).EndTime);
         link.Client.SetTime(14, 0, 0, 2000, 6, 1, true, 60f);
         step(system.WeatherPatterns[0], system.WeatherPatterns[1], 14);
+
+        // A state starting on 29 February reaches the link (its times are in year 4).
+        link.Client.SetTime(12, 0, 0, 2024, 2, 29, true, 60f);
+        link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 2, 29, 12, 0, 0));
       }
     }
 
