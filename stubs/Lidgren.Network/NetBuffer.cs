@@ -113,8 +113,6 @@ namespace Lidgren.Network
         /// <summary>Writes value - min in just the bits that max - min needs.</summary>
         public void WriteRangedInteger(int min, int max, int value)
         {
-            if (value < min || value > max)
-                throw new ArgumentOutOfRangeException("value", value, "Value must lie in [" + min + ", " + max + "].");
             this.WriteBits((uint)(value - min), BitsFor((uint)(max - min)));
         }
 

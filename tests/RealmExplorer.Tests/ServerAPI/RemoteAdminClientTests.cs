@@ -91,7 +91,9 @@ namespace RealmExplorer.Tests.ServerAPI
         link.Client.SetTime(14, 0, 0, 2000, 6, 1, true, 60f);
         step(system.WeatherPatterns[0], system.WeatherPatterns[1], 14);
 
-        // A state starting on 29 February reaches the link (its times are in year 4).
+        // States starting on a 31st and on 29 February reach the link (its times are in year 4).
+        link.Client.SetTime(12, 0, 0, 2020, 1, 31, true, 60f);
+        link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 1, 31, 12, 0, 0));
         link.Client.SetTime(12, 0, 0, 2024, 2, 29, true, 60f);
         link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 2, 29, 12, 0, 0));
       }
