@@ -96,6 +96,9 @@ namespace RealmExplorer.Tests.ServerAPI
         link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 1, 31, 12, 0, 0));
         link.Client.SetTime(12, 0, 0, 2024, 2, 29, true, 60f);
         link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 2, 29, 12, 0, 0));
+        // Set back before the state's start, the clock starts the weather from the new time.
+        link.Client.SetTime(12, 0, 0, 2024, 2, 1, true, 60f);
+        link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 2, 1, 12, 0, 0));
       }
     }
 

@@ -34,10 +34,10 @@ namespace RealmExplorer.Server.Systems
             var weather = entity.GetComponent<Components.Weather>();
             var now = TimeComponent.Date;
 
-            if (!weather.CurrentWeatherSystemInitialized || (now >= weather.EndTime && weather.StateIndex == weather.CurrentWeather.Count))
+            if (!weather.CurrentWeatherSystemInitialized || now < weather.StartTime || (now >= weather.EndTime && weather.StateIndex == weather.CurrentWeather.Count))
             {
-                // A system set by an admin is kept; otherwise (a new realm, or the states used up)
-                // the next one is drawn.
+                // A system set by an admin is kept; otherwise (a new realm, the states used up, or
+                // the clock set back before the state's start) the next one is drawn.
                 if (weather.CurrentWeatherSystemInitialized || weather.CurrentWeather.Count == 0)
                 {
                     var system = NextSystem(weather, now);
