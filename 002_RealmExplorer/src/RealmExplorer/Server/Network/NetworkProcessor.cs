@@ -693,7 +693,7 @@ namespace RealmExplorer.Server.Network
                 localEntities.Add(player.Entity);
 
                 // Add global entities to Initial Load
-                foreach (var entity in transformEntities)
+                foreach (var entity in EntityLayer.GetEntities(Aspect.All()))
                 {
                     var component = EntityLayer.GetComponents(entity).OfType<INetworkComponent>().FirstOrDefault(c =>
                         c.GetRecipientTargets() == OutgoingMessage.RecipientTargets.EveryoneGlobal);
