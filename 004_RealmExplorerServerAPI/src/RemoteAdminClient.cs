@@ -520,7 +520,8 @@ namespace RealmExplorer.Network
 
         /// <summary>
         /// Reads the weather component: entity id and delete flag, the start and target states and
-        /// the start and end times. The times come without a year and are given in year 4, a leap year, so that 29 February is read.
+        /// the start and end times. The times come without a year and are given in year 4, a leap
+        /// year, so that 29 February is read.
         /// </summary>
         private static WeatherStateEventArgs ReadWeatherState(NetIncomingMessage message)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Artemis;
@@ -25,9 +26,9 @@ namespace RealmExplorer.Tests.Players
     private const byte GrassType = 1;
 
     [Fact]
-    public void LoginListCreateSelectAndReadyBringTheCharacterAndItsTerrain()
+    public void LoginListCreateSelectAndReadyBringTheCharacterItsTerrainAndTheRealmsTimeAndWeather()
     {
-      using (AdminLink link = PlayerRealm.Open(95001))
+      using (AdminLink link = PlayerRealm.Open(95001, s => s.RealmTime = new DateTime(1234, 5, 6)))
       using (GamePlayer player = PlayerRealm.Join(link))
       {
         CharacterCustomizationDefinition human = player.Definitions.Single();
@@ -48,6 +49,8 @@ namespace RealmExplorer.Tests.Players
         Assert.Equal("Ayla", player.Component(MessageHeaders.ComponentCharacter, player.EntityId, m => m.ReadString()));
         player.TransformOf(player.EntityId);
         Assert.All(player.Terrain(t => t[0] == 2).Skip(1).Take(3), c => Assert.InRange(c, -1, 1));
+        Assert.Equal(1234, player.Receive(MessageHeaders.ComponentTime, m => { m.ReadUInt64(); m.ReadBoolean(); m.ReadBoolean(); m.ReadFloat(); return m.ReadUInt16(); }));
+        player.Receive(MessageHeaders.ComponentWeather, m => m.ReadUInt64());
       }
     }
 

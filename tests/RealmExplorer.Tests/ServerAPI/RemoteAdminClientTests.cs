@@ -8,7 +8,6 @@ using RealmExplorer.Server;
 using RealmExplorer.Server.Administration;
 using RealmExplorer.Server.API;
 using RealmExplorer.Server.Components;
-using RealmExplorer.Tests.Players;
 using Xunit;
 
 namespace RealmExplorer.Tests.ServerAPI
@@ -100,17 +99,6 @@ namespace RealmExplorer.Tests.ServerAPI
         // Set back before the state's start, the clock starts the weather from the new time.
         link.Client.SetTime(12, 0, 0, 2024, 2, 1, true, 60f);
         link.Wait<WeatherStateEventArgs>(w => w.StartTime == new DateTime(4, 2, 1, 12, 0, 0));
-      }
-    }
-
-    [Fact]
-    public void APlayerGetsTheRealmsTimeAndWeatherAtReady()
-    {
-      using (AdminLink link = PlayerRealm.Open(91004, s => s.RealmTime = new DateTime(1234, 5, 6)))
-      using (GamePlayer player = PlayerRealm.Enter(link, "Ayla"))
-      {
-        Assert.Equal(1234, player.Receive(MessageHeaders.ComponentTime, m => { m.ReadUInt64(); m.ReadBoolean(); m.ReadBoolean(); m.ReadFloat(); return m.ReadUInt16(); }));
-        player.Receive(MessageHeaders.ComponentWeather, m => m.ReadUInt64());
       }
     }
 
