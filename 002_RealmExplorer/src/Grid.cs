@@ -12,8 +12,8 @@ public class Grid : MonoBehaviour {
 	private GameObject[,] grid;
 	
 	void Awake() {
-		// The array is fixed at 50 by 50, so width or height above 50 throws when indexing.
-		grid = new GameObject[50, 50];
+		// The array is sized to the configured width and height.
+		grid = new GameObject[width, height];
 		for(int i=0; i < width; i++) {			
 			Vector3 pos = new Vector3();
 			pos.x = i;		
