@@ -331,6 +331,7 @@ namespace RealmExplorer.Server
                 catch (Exception e)
                 {
                     Logger.LogException(e);
+                    throw;
                 }
             }
             else
