@@ -726,6 +726,8 @@ namespace RealmExplorer.Server.Network
                                                     {
                                                         var message = component.NetworkSerialize(this);
 
+                                                        if (message == null) continue;
+
                                                         message.Recipients = OutgoingMessage.RecipientTargets.Custom;
                                                         message.CustomRecipients.Clear();
                                                         message.CustomRecipients.Add(player);
@@ -810,6 +812,8 @@ namespace RealmExplorer.Server.Network
 
                 foreach (var outMsg in components.Select(component => component.NetworkSerialize(this)))
                 {
+                    if (outMsg == null) continue;
+
                     outMsg.Recipients = OutgoingMessage.RecipientTargets.Custom;
                     outMsg.CustomRecipients.Clear();
                     outMsg.CustomRecipients = recipientConnections;
