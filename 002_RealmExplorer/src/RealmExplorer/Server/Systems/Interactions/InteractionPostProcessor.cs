@@ -24,8 +24,8 @@ namespace RealmExplorer.Server.Systems.Interactions
 		public override void Process(Entity entity)
 		{
 			var interaction = EntityLayer.GetComponent<Interaction>(entity);
-			// Only dirty interactions have their actors cleared here.
-			if (!interaction.IsDirty) return;
+			// Recorded actors are cleared here once the take processing has seen them.
+			if (interaction.Actors.Count == 0) return;
 
 			interaction.Actors.Clear();
 		}
