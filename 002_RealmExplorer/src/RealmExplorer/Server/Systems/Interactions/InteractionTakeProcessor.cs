@@ -24,9 +24,9 @@ namespace RealmExplorer.Server.Systems.Interactions
 			if (interaction.Actors.Count == 0) return;
 
 			var item = EntityLayer.GetComponent<Item>(interaction.Entity);
-			// Non-acquirable items are skipped entirely, so their containers are never opened
+			// Non-acquirable items are skipped unless they hold a container to be opened
 			// here.
-			if (!item.CanAcquire) return;
+			if (!item.CanAcquire && EntityLayer.GetComponent<Container>(entity) == null) return;
 
 			var inventoryProcessor = EntityLayer.GetSystem<InventoryProcessor>();
 			var container = EntityLayer.GetComponent<Container>(entity);
