@@ -549,6 +549,13 @@ namespace RealmExplorer.Server.Systems
                     }
                     else if (splitTargetSlot.IsEmpty)
                     {
+                        // Typed slots only take items of their own type, as in MOVE
+                        if (splitTargetSlot.SlotType != InventorySlotType.Anything &&
+                            splitSourceItem.SlotType != splitTargetSlot.SlotType)
+                        {
+                            return false;
+                        }
+
                         // Create copy of item
                         var newItemEntity = this.EntityLayer.CreateEntity(splitSourceItem.TemplateName);
                         // The new entity is built from the source template, so only Quantity is
@@ -685,7 +692,11 @@ namespace RealmExplorer.Server.Systems
                         newConsumeItem.Quantity = action.Quantity;
 
                         // Drop it on the floor
-                        this.DoDropItem(sourceInventory, newConsumeItemEntity);
+                        if (!this.DoDropItem(sourceInventory, newConsumeItemEntity))
+                        {
+                            this.EntityLayer.DeleteEntity(newConsumeItemEntity);
+                            return false;
+                        }
 
                         // Reduce original quantity
                         consumeSourceItem.Quantity -= action.Quantity;
@@ -972,6 +983,7 @@ namespace RealmExplorer.Server.Systems
                 { 
                     // The template has to match before any quantity is taken.
                     var item = this.EntityLayer.GetComponent<Item>(itemEntity);
+                    var consumedBefore = consumedQuantity;
 
                     if (item.TemplateName == templateName)
                     {
@@ -1022,17 +1034,15 @@ namespace RealmExplorer.Server.Systems
 
                     // Update terrain
                     var terrainItem = this.EntityLayer.GetComponent<TerrainItem>(itemEntity);
-                    // The terrain stock is reduced by the running consumedQuantity each time a
-                    // terrain item is visited. This check runs for every slot with an entity,
-                    // whether or not its template matched.
-                    if (terrainItem != null)
+                    // The terrain stock is reduced only by what was taken from this slot.
+                    if (terrainItem != null && consumedQuantity > consumedBefore)
                     {
                         // Fire and forget
                         var terrainInventory = this.EntityLayer.GetComponent<TerrainInventory>(inventory.Entity);
                         if (terrainInventory != null)
                         {
                             // Consume's result on the terrain inventory isn't checked here.
-                            terrainInventory.Consume(terrainItem.Type, consumedQuantity);
+                            terrainInventory.Consume(terrainItem.Type, consumedQuantity - consumedBefore);
 
                             // Terrain stock changes are flushed at once instead of waiting for the
                             // inventory flush.
@@ -1462,8 +1472,8 @@ namespace RealmExplorer.Server.Systems
             // The slot is found before the drop, because DoDropItem clears the slot's id.
             var foundSlot = GetSlotContainingItem(inventory, identity);
 
-            // forceDrop has already been applied above, so the inner call always passes false.
-            if (DoDropItem(inventory, itemEntity, transform, false))
+            // forceDrop is passed on so the inner CanDrop check agrees with the one above.
+            if (DoDropItem(inventory, itemEntity, transform, forceDrop))
             {
                 // foundSlot may be null if the item wasn't in this inventory.
                 SlotUpdated(inventory, foundSlot);
