@@ -205,6 +205,7 @@ namespace TerrainEngine
         {
             // The builder is cleared so the noise call records only this column's noise names.
             Builder.Clear();
+            Water = false;
 
             Noise = (float)this.GlobalNoise.GetValue(
                 WorldX + this.WorldOffset.x,
@@ -411,8 +412,8 @@ namespace TerrainEngine
                         else
                         {
                             Biome.Clear();
-                            Height = (float)this.GlobalNoise.GetValue(WorldX + WorldOffset.x, WorldOffset.y, WorldZ + WorldOffset.z, Biome);
-                            Q = (int)Height;
+                            Height = (float)this.GlobalNoise.GetValue(WorldX + WorldOffset.x, 0, WorldZ + WorldOffset.z, Biome) + WorldOffset.y;
+                            Q = (int)Height + Height0Y;
                         }
 
                         TempTypes[XZ2D] = this.GetGroundType(Biome, WorldX, WorldZ, 0, 0);
