@@ -313,17 +313,20 @@ namespace TerrainEngine
 
         /// <summary>
         /// A block counts as dirty if it or any custom layer is dirty. Customs may have been set to
-        /// null by FlattenByteDatas.ApplyTo, which would make this loop throw.
+        /// null by FlattenByteDatas.ApplyTo, in which case only the block flag is checked.
         /// </summary>
         public virtual bool IsDirty()
         {
             if (Dirty) { return true; }
 
-            foreach (KeyValuePair<string, ICustomTerrainData> Pair in Customs)
+            if (Customs != null)
             {
-                if (Pair.Value.IsDirty)
+                foreach (KeyValuePair<string, ICustomTerrainData> Pair in Customs)
                 {
-                    return true;
+                    if (Pair.Value.IsDirty)
+                    {
+                        return true;
+                    }
                 }
             }
 
