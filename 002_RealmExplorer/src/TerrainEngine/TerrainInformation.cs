@@ -114,7 +114,7 @@ namespace TerrainEngine
         public float BlockSizeY { get { return ChunkSizeY * ChunkCountY; } }
         public float BlockSizeZ { get { return ChunkSizeZ * ChunkCountZ; } }
 
-        public Bounds ChunkBounds { get { return new Bounds(ChunkSize * .5f, ChunkSize * .5f); } }
+        public Bounds ChunkBounds { get { return new Bounds(ChunkSize * .5f, ChunkSize); } }
 
         public float MaxBlockSize { get { return Mathf.Max(Mathf.Max(BlockSizeX, BlockSizeY), BlockSizeZ); } }
 
@@ -147,17 +147,17 @@ namespace TerrainEngine
          */
         public VectorI3 GetBlockFromWorldPosition(Vector3 WorldPosition)
         {
-            // Integer division truncates toward zero, then 1 is taken off for negatives. Example
-            // with block size 64: x = -10 gives 0 - 1 = -1. An exact negative multiple such as -64
-            // gives -1 - 1 = -2.
+            // Integer division truncates toward zero, then 1 is taken off for negatives not on a
+            // block boundary. Example with block size 64: x = -10 gives 0 - 1 = -1. An exact
+            // negative multiple such as -64 gives -1.
             VectorI3 Position = ((VectorI3)WorldPosition);
             Position.x = (int)(Position.x / BlockSizeX);
             Position.y = (int)(Position.y / BlockSizeY);
             Position.z = (int)(Position.z / BlockSizeZ);
 
-            Position.x -= WorldPosition.x < 0 ? 1 : 0;
-            Position.y -= WorldPosition.y < 0 ? 1 : 0;
-            Position.z -= WorldPosition.z < 0 ? 1 : 0;
+            Position.x -= WorldPosition.x < 0 && WorldPosition.x % BlockSizeX != 0 ? 1 : 0;
+            Position.y -= WorldPosition.y < 0 && WorldPosition.y % BlockSizeY != 0 ? 1 : 0;
+            Position.z -= WorldPosition.z < 0 && WorldPosition.z % BlockSizeZ != 0 ? 1 : 0;
 
 
             return Position;
@@ -166,15 +166,15 @@ namespace TerrainEngine
         public VectorI3 GetBlockFromVoxelPosition(VectorI3 VoxelPositon)
         {
             VectorI3 Original = VoxelPositon;
-            // Same floor step in voxel units. Example with 64 voxels per block: -1 gives -1, but
-            // -64 gives -2.
+            // Same floor step in voxel units. Example with 64 voxels per block: -1 gives -1, and
+            // -64 gives -1.
             VoxelPositon.x = VoxelPositon.x / VoxelCountX;
             VoxelPositon.y = VoxelPositon.y / VoxelCountY;
             VoxelPositon.z = VoxelPositon.z / VoxelCountZ;
 
-            VoxelPositon.x -= Original.x < 0 ? 1 : 0;
-            VoxelPositon.y -= Original.y < 0 ? 1 : 0;
-            VoxelPositon.z -= Original.z < 0 ? 1 : 0;
+            VoxelPositon.x -= Original.x < 0 && Original.x % VoxelCountX != 0 ? 1 : 0;
+            VoxelPositon.y -= Original.y < 0 && Original.y % VoxelCountY != 0 ? 1 : 0;
+            VoxelPositon.z -= Original.z < 0 && Original.z % VoxelCountZ != 0 ? 1 : 0;
 
             return VoxelPositon;
         }
@@ -224,11 +224,11 @@ namespace TerrainEngine
         {
             // Same floor rule as the block conversions, here in chunk units.
             VectorI3 Position = new VectorI3(WorldPosition.x / ChunkSizeX, WorldPosition.y / ChunkSizeY, WorldPosition.z / ChunkSizeZ);
-            if (WorldPosition.x < 0)
+            if (WorldPosition.x < 0 && WorldPosition.x % ChunkSizeX != 0)
                 Position.x--;
-            if (WorldPosition.y < 0)
+            if (WorldPosition.y < 0 && WorldPosition.y % ChunkSizeY != 0)
                 Position.y--;
-            if (WorldPosition.z < 0)
+            if (WorldPosition.z < 0 && WorldPosition.z % ChunkSizeZ != 0)
                 Position.z--;
             return Position;
         }
