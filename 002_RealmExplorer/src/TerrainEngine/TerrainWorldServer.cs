@@ -112,9 +112,9 @@ namespace TerrainEngine
 
             TerrainSave.LoadBiomes(this.Generator);
             IsRunning = true;
-            // One worker per core minus one; a single-core machine therefore starts no
-            // WorldThread.
-            for (int i = 0; i < Environment.ProcessorCount - 1; i++)
+            // One worker per core minus one, at most one per GeneratingThreads slot; a single-core
+            // machine therefore starts no WorldThread.
+            for (int i = 0; i < Math.Min(Environment.ProcessorCount - 1, GeneratingThreads.Length); i++)
             {
                 Threads.Add(new WorldThread(i, this));
             }
@@ -568,9 +568,11 @@ namespace TerrainEngine
             SVoxel.Volume = Volume;
             SVoxel.TObject = TObject.Id;
             SVoxel.ProcessorID = ProcessorID;
-            // The enqueue takes no lock while FlushVoxels dequeues under lock (ModifiedVoxels), so
-            // calls from several threads can overlap.
-            ModifiedVoxels.Enqueue(SVoxel);
+            // The enqueue takes the same lock that FlushVoxels dequeues under.
+            lock (ModifiedVoxels)
+            {
+                ModifiedVoxels.Enqueue(SVoxel);
+            }
 
         }
         /*
