@@ -420,7 +420,8 @@ namespace RealmExplorer.Server.Admin.UI.Forms
             // 1 ms per game second; e.g. DayLengthInMinutes 24 gives 1 ms per game second, so a
             // 1000 ms tick advances 1000 game seconds.
             var adjustMillisecondsToSeconds = timer_GameTimeSimulation.Interval / RealMillisecondsPerSecond;
-            CurrentTime = CurrentTime.AddSeconds(adjustMillisecondsToSeconds);
+            if (!float.IsInfinity(adjustMillisecondsToSeconds))
+                CurrentTime = CurrentTime.AddSeconds(adjustMillisecondsToSeconds);
             vLabel_CurrentTime.Text = CurrentTime.ToLongDateString() + " " + CurrentTime.ToLongTimeString();
 
             // Controls the user is editing are skipped so the tick does not overwrite values being
