@@ -290,7 +290,10 @@ namespace RealmExplorer.Server.Admin.UI.Forms
 
             // This local copy of the bans is updated every time, even when the list box already
             // had the entry, so repeated ban events can add duplicates here. ThisRealm is only
-            // created when settings arrive, so a ban event before that would dereference null.
+            // created when settings arrive, so a ban event before that skips the local copy.
+            if (ThisRealm == null)
+                return;
+
             if (e.Banned)
             {
                 ThisRealm.Settings.Bans.Add(e.Ban);
@@ -366,7 +369,7 @@ namespace RealmExplorer.Server.Admin.UI.Forms
 
             // The local simulation timer only advances the shown clock while the server reports
             // that time is running.
-            timer_GameTimeSimulation.Enabled = !TimeFrozen;
+            Context.Post(u => { timer_GameTimeSimulation.Enabled = !e.TimeFrozen; }, null);
 
             // These flags let the admin edit the time or date fields without the next server tick
             // overwriting the values being typed.
