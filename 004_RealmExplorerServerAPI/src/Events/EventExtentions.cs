@@ -48,7 +48,14 @@ namespace RealmExplorer.Server.API.Events
         }
         private static void EndAsynchronousEvent(IAsyncResult result)
         {
-            ((EventHandler)result.AsyncState).EndInvoke(result);
+            try
+            {
+                ((EventHandler)result.AsyncState).EndInvoke(result);
+            }
+            catch (Exception)
+            {
+                // A subscriber's exception must not escape the pool thread callback.
+            }
         }
     }
 }
