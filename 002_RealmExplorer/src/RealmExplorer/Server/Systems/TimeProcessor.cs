@@ -20,10 +20,11 @@ namespace RealmExplorer.Server.Systems
             time.TimeSinceNetworkSend += elapsedMilliseconds;
 
             // for now just synchronize the time to all clients every now and then
-            if (!time.FreezeTime)
+            if (!time.FreezeTime && time.DayLengthInMinutes != 0)
             {
                 // RealMillisecondsPerMillisecond is the number of real milliseconds per game
-                // millisecond, so larger values slow the game clock.
+                // millisecond, so larger values slow the game clock. A zero day length has no
+                // rate, so the clock stands still.
                 time.Date = time.Date.AddMilliseconds(elapsedMilliseconds / time.RealMillisecondsPerMillisecond);
             }
 
