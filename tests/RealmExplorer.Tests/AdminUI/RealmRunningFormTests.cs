@@ -184,6 +184,33 @@ namespace RealmExplorer.Tests.AdminUI
     }
 
     [Fact]
+    public void ADayLengthOfZeroStopsTheClockOnTheServerAndInTheWindow()
+    {
+      using (var console = new AdminConsole(93008, s => s.RealmTime = new DateTime(1234, 5, 6, 1, 2, 3)))
+      {
+        console.WaitConnected();
+        var time = console.Link.Server.GetEntities(Aspect.All(typeof(Time))).Select(console.Link.Server.GetComponent<Time>).Single();
+        console.Until(() => console.Get<vLabel>("vLabel_CurrentTime").Text.Contains("1234"), "the server time on the window's clock");
+        console.ShowTab("vTabPageServerControl");
+
+        console.Get<vTextBox>("vTextBoxTimeDilationFactor").Text = "0";
+        console.Get<vButton>("vButton_UpdateDayLength").PerformClick();
+        console.Until(() => time.DayLengthInMinutes == 0, "the day length on the server");
+        DateTime stopped = time.Date;
+        string shown = console.Get<vLabel>("vLabel_CurrentTime").Text;
+        DateTime end = DateTime.UtcNow.AddSeconds(2.5);
+        console.Until(() => DateTime.UtcNow > end, "two ticks of the window's clock");
+
+        Assert.Equal(stopped, time.Date);
+        Assert.Equal(shown, console.Get<vLabel>("vLabel_CurrentTime").Text);
+
+        console.Get<vTextBox>("vTextBoxTimeDilationFactor").Text = "60";
+        console.Get<vButton>("vButton_UpdateDayLength").PerformClick();
+        console.Until(() => time.Date > stopped, "the server's clock running again");
+      }
+    }
+
+    [Fact]
     public void StopServerStopsTheRealmAndClosesTheWindow()
     {
       using (var console = new AdminConsole(93007))
