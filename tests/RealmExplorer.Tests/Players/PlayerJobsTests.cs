@@ -4,6 +4,7 @@ using System.Linq;
 using Artemis;
 using RealmExplorer.Network;
 using RealmExplorer.Rpg.Characters;
+using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Rpg.Items.Crafting;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Items;
@@ -158,6 +159,12 @@ namespace RealmExplorer.Tests.Players
 
         player.SelectActionBarSlot(3);
         player.Component(MessageHeaders.ComponentActionBarSelection, player.EntityId, m => m.ReadByte(), slot => slot == 3);
+
+        // A split into the head slot (10) is refused: grass is no headwear.
+        var inventory = link.Server.GetComponent<RealmExplorer.Server.Components.Inventory.Inventory>(link.Server.GetEntity(player.EntityId));
+        player.InventoryAction(Split, (byte)grass, 10, 5);
+        AdminLink.Until(() => inventory.Action.TargetSlot == 10 && inventory.Action.ActionType == InventoryActionType.None ? inventory : null, "the split into the head slot handled");
+        Assert.True(inventory.InventorySlots[10].IsEmpty);
       }
     }
 
@@ -176,9 +183,14 @@ namespace RealmExplorer.Tests.Players
         // Gathered grass makes the recipe craftable: 25 grass are enough for 2.5 baskets.
         player.TerrainInventoryAction(Acquire, GrassType, 25);
         player.Component(MessageHeaders.ComponentCraft, player.EntityId, m => m.ReadInt32() == 1 && m.ReadFloat() == 2.5f && m.ReadUInt16() == basket, listed => listed);
+        // In stacks of 5 and 20 the recipe's 10 grass come from both, and the stock loses 10.
+        int grass = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Grass")).FindIndex(i => i.Name == "Grass");
+        player.InventoryAction(Split, (byte)grass, (byte)(grass + 1), 20);
+        player.InventoryOf(player.EntityId, s => s[grass + 1].Quantity == 20);
         player.Craft(basket, 1, 0);
         List<ItemSlot> slots = player.InventoryOf(player.EntityId, s => s.Any(i => i.Name == "Basket"));
         Assert.Equal(15, slots.Single(i => i.Name == "Grass").Quantity);
+        TerrainStock(player, 15);
       }
     }
 
