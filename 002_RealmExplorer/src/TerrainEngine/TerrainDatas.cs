@@ -1,571 +1,482 @@
+using System;
 using System.IO;
-using System.Collections;
 using System.Collections.Generic;
-
 using UnityEngine;
+
 namespace TerrainEngine
 {
-    /// <summary>
-    /// Base for per-terrain custom voxel layers. The default getters return 0 or false, and the
-    /// default setters do nothing.
-    /// </summary>
-    public abstract class ICustomTerrainData
-    {
-        public TerrainDatas Terrain;
-        public TerrainInformation Informations
+	/// <summary>
+	/// Base terrain block: the per-voxel accessors here are empty defaults that subclasses
+	/// override, plus the U-suffixed variants that bounds-check first.
+	/// </summary>
+	public class TerrainDatas:IPoolable
+	{
+        public ushort UID;// UID that identify this datas
+
+        public TerrainInformation Informations;
+
+		public VectorI3 Position;
+
+        public int VoxelCountX { get { return Informations.VoxelCountX; } }
+        public int VoxelCountY { get { return Informations.VoxelCountY; } }
+        public int VoxelCountZ { get { return Informations.VoxelCountZ; } }
+
+		public bool Dirty;
+		public int RefCount;
+        public byte[] CompressedData;
+
+        public int WorldX;
+        public int WorldY;
+        public int WorldZ;
+
+		public virtual void Init(TerrainInformation Informations,VectorI3 Position)
+		{
+            this.Informations = Informations;
+			this.Position = Position;
+			this.Dirty = false;
+
+            // World voxel origin of this block: block position times voxels per block on each
+            // axis.
+            this.WorldX = Position.x * Informations.VoxelCountX;
+            this.WorldY = Position.y * Informations.VoxelCountY;
+            this.WorldZ = Position.z * Informations.VoxelCountZ;
+		}
+
+        public virtual bool HasData(int DataId)
         {
-            get { return Terrain.Informations; }
+            return true;
         }
-        public bool IsDirty;
-        public byte UID;
-        /// <summary>
-        /// Called to start
-        /// </summary>
-        /// <param name="Terrain"></param>
-        public virtual void Init(TerrainDatas Terrain)
+
+        public bool IsValid(int x, int y, int z)
         {
-            this.Terrain = Terrain;
+            if (x >= VoxelCountX || x < 0 || y >= VoxelCountY || y < 0 || z >= VoxelCountZ || z < 0)
+            {
+                return false;
+            }
+            return true;
         }
-        /// <summary>
-        /// Load/Save datas
-        /// </summary>
-        /// <param name="X"></param>
-        /// <param name="Y"></param>
-        /// <param name="Z"></param>
-        /// <returns>Datas</returns>
-        public virtual byte GetByte(int x, int y, int z)
+
+
+        public bool IsValidX(int x)
+        {
+            if (x > -1 && x < VoxelCountX)
+            {
+                return true;
+            }
+            return false;
+        }
+        public bool IsValidY(int y)
+        {
+            if (y > -1 && y < VoxelCountY)
+            {
+                return true;
+            }
+            return false;
+        }
+        public bool IsValidZ(int z)
+        {
+            if (z > -1 && z < VoxelCountZ)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public virtual bool IsValidChunk(int x, int y, int z)
+        {
+            return true;
+        }
+
+        public virtual bool IsValidChunk(int ChunkId)
+        {
+            return true;
+        }
+
+        public virtual int GetChunkId(int x, int y, int z)
         {
             return 0;
         }
+
+        /// <summary>
+        /// Type is read before Volume; subclasses may override both together with a single index
+        /// computation.
+        /// </summary>
+        public virtual byte GetByteAndFloat(int x, int y, int z, ref byte Type, ref float Volume)
+        {
+            Type = GetByte(x, y, z);
+            Volume = GetFloat(x, y, z);
+
+            return Type;
+        }
+
+		public virtual void Reset(byte DefaultType)
+		{
+			
+		}
+
+        public virtual Vector3 Size()
+        {
+            return new Vector3((float)Informations.VoxelCountX, (float)Informations.VoxelCountY, (float)Informations.VoxelCountZ);
+        }
+
+        /// <summary>
+        /// Clears every custom layer so they return their chunk arrays to their pools.
+        /// </summary>
+        public override void Clear()
+        {
+            CompressedData = null;
+            RefCount = 0;
+            Dirty = false;
+
+            if (Customs != null)
+            {
+                foreach (KeyValuePair<string, ICustomTerrainData> Pair in Customs)
+                {
+                    Pair.Value.Clear();
+                }
+            }
+        }
+
+        public virtual void Set(int x, int y, int z, byte[, ,] Data)
+        {
+            for (int px = 0; px < Data.GetLength(0); px++)
+            {
+                for (int py = 0; py < Data.GetLength(1); py++)
+                {
+                    for (int pz = 0; pz < Data.GetLength(2); pz++)
+                    {
+                        // None voxels in Data leave existing terrain unchanged, and each placed
+                        // voxel gets full volume 1.
+                        if (Data[px, py, pz] != BlockManager.None)
+                        {
+                            SetByte(px + x, py + y, pz + z, Data[px, py, pz]);
+                            SetFloat(px + x, py + y, pz + z, 1f);
+                        }
+                    }
+                }
+            }
+        }
+
+		public virtual byte GetByte(int x, int y, int z)
+		{
+			return 0;
+		}
+
         public virtual int GetInt(int x, int y, int z)
         {
             return 0;
         }
-        public virtual float GetFloat(int x, int y, int z)
-        {
-            return 0;
-        }
-        public virtual bool GetBool(int x, int y, int z)
-        {
-            return false;
-        }
+
+		public virtual float GetFloat(int x, int y, int z)
+		{
+			return 0;
+		}
 
         public virtual void SetByte(int x, int y, int z, byte Value)
         {
         }
+
         public virtual void SetInt(int x, int y, int z, int Value)
         {
+
         }
-        public virtual void SetFloat(int x, int y, int z, float Value)
-        {
-        }
-        public virtual void SetBool(int x, int y, int z, bool Value)
-        {
-        }
-        public virtual void SetByteIntFloat(int x, int y, int z, byte Byte, int Int, float Float)
+
+		public virtual void SetFloat(int x, int y, int z, float Value)
         {
         }
 
-        /// <summary>
-        /// Check if values are valids.
-        /// </summary>
-        /// <param name="X"></param>
-        /// <param name="Y"></param>
-        /// <param name="Z"></param>
-        /// <returns></returns>
-        public virtual bool IsValid(int x, int y, int z)
+        public virtual void SetByteAndFloat(int x, int y, int z, byte Type, float Value)
         {
-            // Delegates to the owning terrain, so Init must have set Terrain first.
-            return Terrain.IsValid(x, y, z);
-        }
-
-        /// <summary>
-        /// Return values,If out of range return 0
-        /// </summary>
-        /// <param name="X"></param>
-        /// <param name="Y"></param>
-        /// <param name="Z"></param>
-        /// <returns></returns>
-        public virtual byte GetByteU(int x, int y, int z)
-        {
-            if (IsValid(x, y, z) == false)
-                return 0;
-            return GetByte(x, y, z);
-        }
-        public virtual int GetIntU(int x, int y, int z)
-        {
-            if (IsValid(x, y, z) == false)
-                return 0;
-            return GetInt(x, y, z);
-        }
-        public virtual float GetFloatU(int x, int y, int z)
-        {
-            if (IsValid(x, y, z) == false)
-                return 0;
-            return GetFloat(x, y, z);
-        }
-        public virtual void SetByteU(int x, int y, int z, byte Value)
-        {
-            if (IsValid(x, y, z) == false)
-                return;
-            SetByte(x, y, z, Value);
-        }
-        public virtual void SetIntU(int x, int y, int z, int Value)
-        {
-            if (IsValid(x, y, z) == false)
-                return;
-            SetInt(x, y, z, Value);
-        }
-        public virtual void SetFloatU(int x, int y, int z, float Value)
-        {
-            if (IsValid(x, y, z) == false)
-                return;
+            SetByte(x, y, z, Type);
             SetFloat(x, y, z, Value);
         }
 
-        /// <summary>
-        /// Get transform information
-        /// </summary>
-        /// <param name="X"></param>
-        /// <param name="Y"></param>
-        /// <param name="Z"></param>
-        /// <returns></returns>
-        public float GetScale(int x, int y, int z)
-        {
-            return 0;
-        }
-        public virtual float GetOrientation(int x, int y, int z)
-        {
-            return 0;
-        }
+        public virtual bool HasVolume(int x, int y, int z, float MinVolume)
+		{
+			return false;
+		}
 
+		public float GetFloat(VectorI3 p)
+		{
+			return GetFloat(p.x, p.y, p.z);
+		}
 
-        /// <summary>
-        /// Set a value "Dirty" after modify
-        /// </summary>
-        /// <param name="Dirty"></param>
-
-        public virtual void SetDirty(bool Dirty)
-        {
-            IsDirty = Dirty;
-        }
-    
-        /// <summary>
-        /// Save/Load datas
-        /// </summary>
-        /// <param name="Stream"></param>
-        public virtual void Save(BinaryWriter Stream)
-        {
-        }
-        public virtual void Read(BinaryReader Stream)
-        {
-
-        }
-
-        /// <summary>
-        /// Clear data before unloading
-        /// </summary>
-        public virtual void Clear()
-        {
-
-        }
-    }
-    public class CKDatas : ICustomTerrainData
-    {
-        
-        #region Pool
-        /// <summary>
-        /// Shared by all CKDatas instances and guarded by locking the queue. Buffers are assumed to
-        /// be VoxelCount long, so every terrain must use the same chunk size.
-        /// </summary>
-        static public Queue<ushort[]> PoolDatas = new Queue<ushort[]>();
-        public static PoolInfo PoolContainer;
-        public static ushort[] GetData(int Size)
-        {
-            lock (PoolDatas)
+		/// <summary>
+		/// Out-of-range coordinates read as 0 instead of indexing past the arrays.
+		/// </summary>
+		public virtual byte GetByteU(int x, int y, int z)
+		{
+            if (!IsValid(x,y,z))
             {
-                if (PoolDatas.Count != 0)
-                    return PoolDatas.Dequeue();
+                return 0;
             }
-            // Size only matters when the pool is empty. A pooled array of a different length is
-            // returned unchanged.
-            return new ushort[Size];
+            return GetByte(x, y, z);
+		}
 
-        }
-        #endregion
-        public override void Init(TerrainDatas Terrain)
+
+        public virtual int GetIntU(int x, int y, int z)
         {
-            if (PoolContainer == null)
+            if (!IsValid(x, y, z))
             {
-                PoolContainer = PoolManager.Pool.GetPool("ConstructionKitData");
+                return 0;
             }
-           
-            base.Init(Terrain);
-            VoxelCount = Informations.VoxelPerChunkX * Informations.VoxelPerChunkY * Informations.VoxelPerChunkZ;
-            // On reuse the chunk slots are dropped without returning them to the pool, so Clear
-            // must run before Init to recycle them.
-            if (CKChunks == null)
+            return GetInt(x, y, z);
+        }
+
+		public virtual float GetFloatU(int x, int y, int z)
+		{
+            if (!IsValid(x, y, z))
             {
-                CKChunks = new ushort[Terrain.Informations.ChunkCount][];
+                return 0;
+            }
+            return GetFloat(x, y, z);
+		}
+
+        public virtual void GetByteAndFloatU(int x, int y, int z, ref byte Type, ref float Volume)
+        {
+            if (!IsValid(x, y, z))
+            {
+                Type = 0;
+                Volume = 0;
             }
             else
-                for (int i = Terrain.Informations.ChunkCount - 1; i >= 0; i--)
-                    CKChunks[i] = null;
-      
-        }
-        public override void Clear()
-        {
-            for (int i = Terrain.Informations.ChunkCount - 1; i >= 0; i--)
             {
-                var CKs = CKChunks[i];
-                if (CKs != null)
+                GetByteAndFloat(x, y, z, ref Type, ref Volume);
+            }
+        }
+
+        /// <summary>
+        /// Writes outside the block are silently dropped.
+        /// </summary>
+        public virtual void SetByteU(int x, int y, int z, byte Value)
+        {
+            if (!IsValid(x, y, z))
+            {
+                return;
+            }
+            SetByte(x, y, z, Value);
+        }
+
+
+        public virtual void SetIntU(int x, int y, int z, int Value)
+        {
+            if (!IsValid(x, y, z))
+            {
+                return;
+            }
+            SetInt(x, y, z, Value);
+        }
+
+		public virtual void SetFloatU(int x, int y, int z, float Value)
+		{
+            if (!IsValid(x, y, z))
+            {
+                return;
+            }
+            SetFloat(x, y, z, Value);
+		}
+
+        public virtual Vector3 GetPosition()
+        {
+            return Position;
+        }
+
+        public virtual Vector3 GetWorldPosition()
+        {
+            return new Vector3(WorldX, WorldY, WorldZ);
+        }
+
+        public virtual TerrainInformation GetInformation()
+        {
+            return Informations;
+        }
+
+        public virtual int GetWorldX(int x)
+        {
+            return WorldX +  x;
+        }
+
+        public virtual int GetWorldY(int y)
+        {
+            return WorldY + y;
+        }
+
+        public virtual int GetWorldZ(int z)
+        {
+            return WorldZ + z;
+        }
+
+        public virtual void SetDirty(bool Value)
+        {
+            Dirty = Value;
+        }
+
+        /// <summary>
+        /// A block counts as dirty if it or any custom layer is dirty. Customs may have been set to
+        /// null by FlattenByteDatas.ApplyTo, in which case only the block flag is checked.
+        /// </summary>
+        public virtual bool IsDirty()
+        {
+            if (Dirty) { return true; }
+
+            if (Customs != null)
+            {
+                foreach (KeyValuePair<string, ICustomTerrainData> Pair in Customs)
                 {
-                    // Buffers are zeroed before pooling. SetValues relies on fresh buffers being
-                    // all zero.
-                    lock (PoolDatas)
+                    if (Pair.Value.IsDirty)
                     {
-                        for (int p = 0; p < VoxelCount; p++)
-                            CKs[p] = 0;
-                        PoolDatas.Enqueue(CKs);
-                        CKChunks[i] = null;
+                        return true;
                     }
                 }
             }
-        }
-        public ushort[][] CKChunks;
-        public int VoxelCount;
 
-        public byte GetValues(int x, int y, int z, ref byte Type, ref byte Texture, ref byte Orientation)
-        {
-            // Chunk index laid out x-major, then y, then z. With 16 voxels per axis and
-            // ChunkCountY and ChunkCountZ both 4, voxel (20, 5, 33) is in chunk 1*16 + 0*4 + 2 =
-            // 18.
-            int Data = (x / Informations.VoxelPerChunkX) * Informations.ChunkCountY * Informations.ChunkCountZ + (y / Informations.VoxelPerChunkY) * Informations.ChunkCountZ + (z / Informations.VoxelPerChunkZ);
-            if (CKChunks[Data] == null)
-            {
-                Type = Texture = Orientation = 0;
-                return 0;
-            }
-            // Local voxel index inside the chunk, in the same x, y, z order. With the numbers
-            // above it is 4*256 + 5*16 + 1 = 1105.
-            var Final = CKChunks[Data][(x % Informations.VoxelPerChunkX) * Informations.VoxelPerChunkY * Informations.VoxelPerChunkZ + (y % Informations.VoxelPerChunkY) * Informations.VoxelPerChunkZ + (z % Informations.VoxelPerChunkZ)];
-            // Packing: bits 0-6 are Type, bits 7-13 are Texture and bits 14-15 are Orientation.
-            // The shifts act on a uint, so the upper bits are dropped by the 25-bit right shift.
-            Type = (byte)(((uint)Final << 25) >> 25);
-            Texture = (byte)(((uint)Final << 18) >> 25);
-            Orientation = (byte)(Final >> 14);
-            return Type;
+            return false;
         }
 
-        public void SetValues(int x, int y, int z, byte Type, byte Texture, byte Orientation)
-        {
-            int Data = (x / Informations.VoxelPerChunkX) * Informations.ChunkCountY * Informations.ChunkCountZ + (y / Informations.VoxelPerChunkY) * Informations.ChunkCountZ + (z / Informations.VoxelPerChunkZ);
-            if (CKChunks[Data] == null)
-            {
-                // Writing Type 0 into an empty chunk allocates nothing. Empty chunks read back as
-                // all zero anyway.
-                if (Type == 0)
-                    return;
-                CKChunks[Data] = GetData(VoxelCount);
-            }
-            IsDirty = true;
-            // Type and Texture must be under 128 and Orientation under 4. Larger values spill into
-            // the neighbouring fields.
-            CKChunks[Data][(x % Informations.VoxelPerChunkX) * Informations.VoxelPerChunkY * Informations.VoxelPerChunkZ + (y % Informations.VoxelPerChunkY) * Informations.VoxelPerChunkZ + (z % Informations.VoxelPerChunkZ)] =
-              (ushort)(Orientation << 14 | Type | Texture << 7);
-        }
-        public void SetType(int x, int y, int z, byte Type)
-        {
-            byte Texture = 0, Orientation = 0, Temp=0;
-            GetValues(x, y, z, ref Temp, ref Texture, ref Orientation);
-            SetValues(x, y, z, Type, Texture, Orientation);
-        }
-        public void SetTexture(int x, int y, int z, byte Texture)
-        {
-            byte Type = 0, Orientation = 0, Temp = 0;
-            GetValues(x, y, z, ref Type, ref Temp, ref Orientation);
-            SetValues(x, y, z, Type, Texture, Orientation);
-        }
-        public void SetOrientation(int x, int y, int z, byte Orientation)
-        {
-            byte Type = 0, Texture = 0, Temp = 0;
-            GetValues(x, y, z, ref Type, ref Texture, ref Temp);
-            SetValues(x, y, z, Type, Texture, Orientation);
-        }
-
-        public byte GetType(int x, int y, int z)
-        {
-            byte Type= 0, Texture = 0, Orientation = 0;
-            GetValues(x, y, z, ref Type, ref Texture, ref Orientation);
-            return Type;
-        }
-        public byte GetTexture(int x, int y, int z)
-        {
-            byte Type = 0, Texture = 0, Orientation = 0;
-            GetValues(x, y, z, ref Type, ref Texture, ref Orientation);
-            return Texture;
-        }
-        public byte GetOrientation(int x, int y, int z)
-        {
-            byte Type = 0, Texture = 0, Orientation = 0;
-            GetValues(x, y, z, ref Type, ref Texture, ref Orientation);
-            return Orientation;
-        }
-        public bool HasVolume(int x, int y, int z)
-        {
-            return GetType(x, y, z) != 0;
- 
-        }
+        public Dictionary<string,ICustomTerrainData> Customs = new Dictionary<string, ICustomTerrainData>();
 
         /// <summary>
-        /// Format per chunk, in chunk order: a byte flag, then VoxelCount ushorts when the flag is
-        /// 1. All-zero chunks are written as just a 0 flag.
+        /// Layout: a version byte 1, the terrain body, a custom-layer count byte, then per layer
+        /// its name, its byte length, its UID and its bytes. The count is written as a byte, so
+        /// more than 255 layers would wrap.
         /// </summary>
-        public override void Save(BinaryWriter Stream)
+        public void SaveData(BinaryWriter Stream)
         {
-            for (int i = 0; i < Terrain.Informations.ChunkCount; i++)
-            {
-                bool NotEmpty = false;
-                ushort[] CKs = CKChunks[i];
-                if (CKs != null)
-                    for (int p = 0; p < VoxelCount; p++)
-                        if (CKs[p] != 0)
-                        {
-                            NotEmpty = true;
-                            break;
-                        }
-                if (NotEmpty)
-                {
-                    Stream.Write((byte)1);
+            Stream.Write((byte)1);
 
-                    for (int p = 0; p < VoxelCount; p++)
-                        Stream.Write(CKs[p]);
+            //Save the original terrain ( Terrain of the terrain manager )
+            Save(Stream);
+
+            //Save the customs datas
+            Stream.Write((byte)Customs.Count);
+
+            long Pos = 0;
+            long Length = 0;
+            using (MemoryStream CustomStream = new MemoryStream())
+            {
+                using (BinaryWriter K = new BinaryWriter(CustomStream))
+                {
+                    foreach (KeyValuePair<String, ICustomTerrainData> De in Customs)
+                    {
+                        // The scratch stream is rewound for each layer rather than cleared, so
+                        // only the first Length bytes written by this layer are copied out.
+                        CustomStream.Position = 0;
+                        De.Value.Save(K);
+
+                        // The length recorded lets ReadData skip a layer it does not know.
+                        Length = CustomStream.Position;
+                        
+
+                        Stream.Write(De.Key);
+                        Stream.Write((Int32)Length);
+                        Stream.Write(De.Value.UID);
+
+                        CustomStream.Position = 0;
+
+                        for (Pos = 0; Pos < Length; Pos++)
+                        {
+                            Stream.Write((Byte)CustomStream.ReadByte());
+                        }
+                    }
+                }
+            }
+
+            Dirty = false;
+        }
+
+        //Read custom datas
+        public void ReadData(BinaryReader Stream)
+        {
+            Stream.ReadByte();
+
+            Read(Stream);
+
+            int CustomDatasCount = Stream.ReadByte();
+
+            long Size = 0;
+            byte UID = 0;
+            for (int n = 0; n < CustomDatasCount; n++)
+            {
+                string Name = Stream.ReadString();
+                Size = Stream.ReadInt32();
+                // UID is written as the layer's UID type but read as a single byte; this only
+                // matches while that field is a byte.
+                UID = Stream.ReadByte();
+
+                GeneralLog.Log("Reading:" + Name + ",Size:" + Size + ",Remain:" + (Stream.BaseStream.Length - Stream.BaseStream.Position) + ",ProcessorID:" + UID);
+
+                ICustomTerrainData Data = GetCustomData<ICustomTerrainData>(Name);
+
+                if(Data != null)
+                {
+                    Data.UID = UID;
+                    Data.Read(Stream);
                 }
                 else
-                    Stream.Write((byte)0);
-            }
-        }
-        /// <summary>
-        /// Must be read with the same ChunkCount and voxel size used to save. Chunks flagged 0 keep
-        /// their current slot, so Init or Clear should run first.
-        /// </summary>
-        public override void Read(BinaryReader Stream)
-        {
-            int p = 0;
-            ushort[] CKs=null;
-            for (int i = 0; i < Terrain.Informations.ChunkCount; i++)
-            {
-                p = 0;
-                byte NotEmpty = Stream.ReadByte();
-                if (NotEmpty != 0)
                 {
-                    CKChunks[i] = CKs = GetData(VoxelCount);
-                    for (; p < VoxelCount; p++)
-                        CKs[p] = Stream.ReadUInt16();
+                    GeneralLog.LogError("i :" + n +", Invalid Custom Data : " + Name + ",Skipping bytes:" + Size + ",Position:" + Stream.BaseStream.Position);
+                    // Unknown layers are skipped by their recorded length so later layers still
+                    // line up.
+                    Stream.BaseStream.Position += Size;
                 }
             }
-        }
-    }
 
-    public class DetailDatas : ICustomTerrainData
-    {
-        #region Pool
-        /// <summary>
-        /// Upper limit of the stored float range. Values are kept in 8 bits, so the step is 360 /
-        /// 255, about 1.41.
-        /// </summary>
-        public const float MaxFloat=360;
-        static public Queue<ushort[]> PoolDatas = new Queue<ushort[]>();
-        public static PoolInfo PoolContainer;
-        public static ushort[] GetData(int Size)
-        {
-            lock (PoolDatas)
-            {
-                if (PoolDatas.Count != 0)
-                {
-                    // The counters are updated outside the lock, so they are approximate under
-                    // concurrent use.
-                    PoolContainer.DequeueData++;
-                    return PoolDatas.Dequeue();
-                }
-            }
-            PoolContainer.CreatedData++;
-            return new ushort[Size];
+            Dirty = false;
         }
-        public static void CloseData(ushort[] Array)
-        {
-            for (int i = 0; i < Array.Length; i++)
-                Array[i] = 0;
-            lock (PoolDatas)
-                PoolDatas.Enqueue(Array);
-            PoolContainer.EnqueueData++;
-        }
-        #endregion
+		
 
-        public int VoxelCount;
-        public ushort[][] DDatas;
+		public virtual void Save(BinaryWriter Writer)
+		{
 
-        public override void Init(TerrainDatas Terrain)
+		}
+
+		public virtual void Read(BinaryReader Reader)
+		{
+
+		}
+
+        //add a custom datas
+        //name must be unique
+        public virtual bool RegisterCustomData(string Name, ICustomTerrainData Data)
         {
-            if (PoolContainer == null)
+            // Data is initialized against this block even when the name is already taken and false
+            // is returned.
+            Data.Init(this);
+
+            if (!Customs.ContainsKey(Name))
             {
-                PoolContainer = PoolManager.Pool.GetPool("DetailDatas");
-            }
-           
-            base.Init(Terrain);
-            VoxelCount = Informations.VoxelPerChunkX * Informations.VoxelPerChunkY * Informations.VoxelPerChunkZ;
-            if (DDatas == null)
-            {
-                DDatas = new ushort[Terrain.Informations.ChunkCount][];
+                Customs.Add(Name, Data);
             }
             else
-                for (int i = Informations.ChunkCount - 1; i >= 0; i--)
-                    DDatas[i] = null;
-        }
-        public override void Clear()
-        {
-            for (int i = 0; i < DDatas.Length; i++)
             {
-                if (DDatas[i] != null)
+                return false;
+            }
+
+            return true;
+        }
+
+        //Get a custom datas
+        public virtual T GetCustomData<T> (string Name) where T:ICustomTerrainData
+        {
+            ICustomTerrainData Data = null;
+            Customs.TryGetValue(Name,out Data);
+           
+            // Returns null both when the name is missing and when the layer is not a T.
+            return Data as T;
+        }
+
+        //Get a custom datas by it's TerrainDataByte id
+        public virtual T GetCustomDataByID<T>(byte ProcessorID) where T:ICustomTerrainData
+        {
+            foreach (KeyValuePair<String,ICustomTerrainData> Se in Customs)
+            {
+                if (Se.Value.UID == ProcessorID)
                 {
-                    CloseData(DDatas[i]);
-                    DDatas[i] = null;
+                    return Se.Value as T;
                 }
             }
-        }
-        public ushort[] GetData(int x, int y, int z)
-        {
-            return DDatas[Informations.GetDataFlatten(x, y, z)];
-        }
-        public override byte GetByte(int x, int y, int z)
-        {
-            int Data = Informations.GetDataFlatten(x, y, z);
-            if (DDatas[Data] == null)
-                return 0;
-            // Layout per voxel: the high byte is the detail byte and the low byte is the quantised
-            // float.
-            return (byte)(DDatas[Data][Informations.GetVoxelFlatten(x, y, z)] >> 8);
-        }
 
-        public override void SetByte(int x, int y, int z, byte Value)
-        {
-            int Data = Informations.GetDataFlatten(x, y, z);
-            if (DDatas[Data] == null)
-            {
-                if (Value == 0)
-                    return;//Empty
-                DDatas[Data] = GetData(VoxelCount);
-            }
-            int Voxel = Informations.GetVoxelFlatten(x, y, z);
-            IsDirty = true;
-            ushort Value1 = DDatas[Data][Voxel];
-            // Keeps the low float byte and replaces only the high byte.
-            DDatas[Data][Voxel] = ((ushort)(Value << 8 | (byte)Value1));
+            return null;
         }
-        public override float GetFloat(int x, int y, int z)
-        {
-            int Data = Informations.GetDataFlatten(x, y, z);
-            if (DDatas[Data] == null)
-                return 0;
-            return ConvertFloat((byte)DDatas[Data][Informations.GetVoxelFlatten(x, y, z)]);
-        }
-
-        public override void SetFloat(int x, int y, int z, float Value)
-        {
-            int Data = Informations.GetDataFlatten(x, y, z);
-            if (DDatas[Data] == null)
-            {
-                // A zero float on an empty chunk allocates nothing.
-                if (Value == 0)
-                    return;//Empty
-                DDatas[Data] = GetData(VoxelCount);
-            }
-            Value = Mathf.Clamp(Value, 0, MaxFloat);
-            IsDirty = true;
-            int Voxel = Informations.GetVoxelFlatten(x, y, z);
-            ushort Value1 = DDatas[Data][Voxel];
-            // Clamped to 0..360 before packing. For example 90 is stored as byte 63 and reads back
-            // as about 88.9.
-            DDatas[Data][Voxel] = ((ushort)((Value1 & 0xFF00) | ConvertFloat(Value)));
-        }
-
-       
-
-        public override void SetByteIntFloat(int x, int y, int z, byte Byte, int Int, float Float)
-        {
-            int Data = Informations.GetDataFlatten(x, y, z);
-            ushort[] Vs = DDatas[Data];
-            if (Vs == null)
-            {
-                // Allocation depends only on Byte. A non-zero Float with Byte 0 on an empty chunk
-                // is dropped.
-                if (Byte == 0)
-                    return;//Empty
-                Vs = DDatas[Data] = GetData(VoxelCount);
-            }
-            IsDirty = true;
-            Float = Mathf.Clamp(Float, 0, MaxFloat);
-            DDatas[Data][Informations.GetVoxelFlatten(x, y, z)] = ((ushort)(Byte << 8 | ConvertFloat(Float)));
-        }
-        public override float GetOrientation(int x, int y, int z)
-        {
-            return GetFloat(x, y, z);
-        }
-
-        /// <summary>
-        /// Same format as CKDatas: a flag byte per chunk, then VoxelCount ushorts for chunks that
-        /// are not empty.
-        /// </summary>
-        public override void Save(BinaryWriter Stream)
-        {
-            {
-                int i = 0;
-                for (; i < Terrain.Informations.ChunkCount; i++)
-                {
-                    bool NotEmpty = false;
-                    ushort[] DDs = DDatas[i];
-                    if (DDs != null)
-                        for (int p = 0; p < VoxelCount; p++)
-                            if (DDs[p] != 0)
-                            {
-                                NotEmpty = true;
-                                break;
-                            }
-
-                    if (NotEmpty)
-                    {
-                        Stream.Write((byte)1);
-                        for (int p = 0; p < VoxelCount; p++)
-                            Stream.Write(DDs[p]);
-                    }
-                    else
-                        Stream.Write((byte)0);
-                }
-            }
-        }
-        public override void Read(BinaryReader Stream)
-        {
-            int p=0;
-            ushort[] DDs = null;
-            for (int i = 0; i < Terrain.Informations.ChunkCount; i++)
-            {
-                if (Stream.ReadByte() != 0)
-                {
-                    DDatas[i] = DDs = GetData(VoxelCount);
-                    for (p = 0; p < VoxelCount; p++)
-                        DDs[p] = Stream.ReadUInt16();
-                }
-            }
-        }
-        public static float ConvertFloat(byte Value)
-        {
-            return (Value / 255.0f) * MaxFloat;
-        }
-        public static byte ConvertFloat(float Value)
-        {
-            // Truncates toward zero, so a float loses up to one step of about 1.41 on each round
-            // trip.
-            return (byte)((Value / MaxFloat) * 255);
-        }
-    }
+	}
 }
