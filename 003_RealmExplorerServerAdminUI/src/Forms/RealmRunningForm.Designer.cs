@@ -2098,7 +2098,7 @@ namespace RealmExplorer.Server.Admin.UI.Forms
             // 
             this.timer_GameTimeSimulation.Enabled = true;
             this.timer_GameTimeSimulation.Interval = 1000;
-            this.timer_GameTimeSimulation.Tick += new System.EventHandler(this.timer2_Tick);
+            this.timer_GameTimeSimulation.Tick += new System.EventHandler(this.timer_GameTimeSimulation_Tick);
             // 
             // RealmRunningForm
             // 

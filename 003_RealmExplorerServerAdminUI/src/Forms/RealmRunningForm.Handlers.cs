@@ -412,7 +412,7 @@ namespace RealmExplorer.Server.Admin.UI.Forms
         public float RealMillisecondsPerSecond { get { return (RealSecondsPerMinute / 60) * 1000; } }
         public float RealMillisecondsPerMillisecond { get { return RealMillisecondsPerSecond / 1000; } }
 
-        private void timer2_Tick(object sender, EventArgs e)
+        private void timer_GameTimeSimulation_Tick(object sender, EventArgs e)
         {
             // Converts one simulation tick into in-game seconds. RealMillisecondsPerSecond is the
             // real time one game second takes, so with a 24-minute day (1 real ms per game ms) and
