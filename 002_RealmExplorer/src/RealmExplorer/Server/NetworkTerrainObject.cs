@@ -41,7 +41,7 @@ namespace RealmExplorer.Server
                 // block decompressible without earlier data.
                 using (ZOutputStream zStream = new ZOutputStream(s, (int) Block.Information.CompressionMode))
                 {
-                    zStream.FlushMode = (int) zlibConst.Z_FULL_FLUSH;
+                    zStream.FlushMode = zlibConst.Z_FULL_FLUSH;
                     using (MemoryStream ms = new MemoryStream())
                     {
                         using (BinaryWriter bw = new BinaryWriter(ms))

@@ -47,7 +47,7 @@ namespace RealmExplorer.Server.Systems
                 // bar slots never change the look.
                 foreach (
                     var slot in
-                        inventory.InventorySlots.Where(i => i.SlotType != (byte)InventorySlotType.Anything && i.SlotType != (byte)InventorySlotType.Backpack && i.SlotType != (byte)InventorySlotType.ActionBar && !i.IsEmpty && i.MountSlot == Rpg.Characters.MountSlot.None))
+                        inventory.InventorySlots.Where(i => i.SlotType != InventorySlotType.Anything && i.SlotType != InventorySlotType.Backpack && i.SlotType != InventorySlotType.ActionBar && !i.IsEmpty && i.MountSlot == Rpg.Characters.MountSlot.None))
                 {
                     var slotEntity = slot;
                     // A slot whose item id matches no entity adds nothing.
@@ -64,7 +64,7 @@ namespace RealmExplorer.Server.Systems
 
                 // Every gear slot with a mount slot gets one mounted item, even when empty or its
                 // item is gone, so clients see that mount cleared.
-                foreach (var slot in inventory.InventorySlots.Where(i => i.SlotType != (byte)InventorySlotType.Anything && i.SlotType != (byte)InventorySlotType.Backpack && i.SlotType != (byte)InventorySlotType.ActionBar && i.MountSlot != Rpg.Characters.MountSlot.None))
+                foreach (var slot in inventory.InventorySlots.Where(i => i.SlotType != InventorySlotType.Anything && i.SlotType != InventorySlotType.Backpack && i.SlotType != InventorySlotType.ActionBar && i.MountSlot != Rpg.Characters.MountSlot.None))
                 {
                     var slotEntity = slot;
                     var itemEntity =

@@ -110,7 +110,7 @@ namespace RealmExplorer.Server.Systems
             for (var i = 0; i < terrainInventory.AvailableTerrain.Length; i++) terrainInventory.AvailableTerrain[i] = 0.0f;
 
             // Backpack slots don't count toward terrain that can be placed.
-            foreach (var slot in inventory.InventorySlots.Where(s => s.SlotType != (byte)InventorySlotType.Backpack))
+            foreach (var slot in inventory.InventorySlots.Where(s => s.SlotType != InventorySlotType.Backpack))
             {
                 if (slot.IsEmpty)
                     continue;

@@ -56,46 +56,46 @@ namespace RealmExplorer.Server.Templates
                 {
                     ItemId = Guid.Empty,
                     SlotId = (byte)i,
-                    SlotType = (byte)InventorySlotType.Backpack
+                    SlotType = InventorySlotType.Backpack
                 });
             }
 
             // Slots 0 to 9 form the action bar and all share MountSlot.RightHand.
             for (int i = 0; i < 10; i++)
             {
-                inventory.InventorySlots[i].SlotType = (byte)InventorySlotType.ActionBar;
+                inventory.InventorySlots[i].SlotType = InventorySlotType.ActionBar;
                 inventory.InventorySlots[i].MountSlot = MountSlot.RightHand;
             }
 
-            inventory.InventorySlots[10].SlotType = (byte)InventorySlotType.Head;
-            inventory.InventorySlots[11].SlotType = (byte)InventorySlotType.HeadAccessory;
-            inventory.InventorySlots[12].SlotType = (byte)InventorySlotType.Body;
-            inventory.InventorySlots[13].SlotType = (byte)InventorySlotType.BodyAccessory;
-            inventory.InventorySlots[14].SlotType = (byte)InventorySlotType.Hands;
-            inventory.InventorySlots[15].SlotType = (byte)InventorySlotType.Arms;
-            inventory.InventorySlots[16].SlotType = (byte)InventorySlotType.Waist;
-            inventory.InventorySlots[17].SlotType = (byte)InventorySlotType.Legs;
-            inventory.InventorySlots[18].SlotType = (byte)InventorySlotType.Feet;
+            inventory.InventorySlots[10].SlotType = InventorySlotType.Head;
+            inventory.InventorySlots[11].SlotType = InventorySlotType.HeadAccessory;
+            inventory.InventorySlots[12].SlotType = InventorySlotType.Body;
+            inventory.InventorySlots[13].SlotType = InventorySlotType.BodyAccessory;
+            inventory.InventorySlots[14].SlotType = InventorySlotType.Hands;
+            inventory.InventorySlots[15].SlotType = InventorySlotType.Arms;
+            inventory.InventorySlots[16].SlotType = InventorySlotType.Waist;
+            inventory.InventorySlots[17].SlotType = InventorySlotType.Legs;
+            inventory.InventorySlots[18].SlotType = InventorySlotType.Feet;
             inventory.InventorySlots[18].MountSlot = MountSlot.Reserved10;
-            inventory.InventorySlots[19].SlotType = (byte)InventorySlotType.Back;
+            inventory.InventorySlots[19].SlotType = InventorySlotType.Back;
             inventory.InventorySlots[19].MountSlot = MountSlot.Back;
             // Both hand slots have no mount slot, so items there add style keys instead of mounted
             // items.
-            inventory.InventorySlots[20].SlotType = (byte)InventorySlotType.Hand;
-            inventory.InventorySlots[21].SlotType = (byte)InventorySlotType.Hand;
-            inventory.InventorySlots[22].SlotType = (byte)InventorySlotType.Shoulder;
+            inventory.InventorySlots[20].SlotType = InventorySlotType.Hand;
+            inventory.InventorySlots[21].SlotType = InventorySlotType.Hand;
+            inventory.InventorySlots[22].SlotType = InventorySlotType.Shoulder;
             inventory.InventorySlots[22].MountSlot = MountSlot.Reserved11;
-            inventory.InventorySlots[23].SlotType = (byte)InventorySlotType.Wrist;
+            inventory.InventorySlots[23].SlotType = InventorySlotType.Wrist;
             inventory.InventorySlots[23].MountSlot = MountSlot.Reserved12;
-            inventory.InventorySlots[24].SlotType = (byte)InventorySlotType.Wrist;
+            inventory.InventorySlots[24].SlotType = InventorySlotType.Wrist;
             inventory.InventorySlots[24].MountSlot = MountSlot.Reserved13;
-            inventory.InventorySlots[25].SlotType = (byte)InventorySlotType.Tool;
+            inventory.InventorySlots[25].SlotType = InventorySlotType.Tool;
 
             // Slots 26 to 50 become base slots for BaseFreeSlots = 25; the rest stay backpack.
             // BaseFreeSlots can't go above 230 without passing the 256 slots.
             for (int i = 26; i < 26 + inventory.BaseFreeSlots; i++)
             {
-                inventory.InventorySlots[i].SlotType = (byte)InventorySlotType.Anything;
+                inventory.InventorySlots[i].SlotType = InventorySlotType.Anything;
             }
 
             entityLayer.AddComponent(entity, new Components.Inventory.TerrainInventory());
