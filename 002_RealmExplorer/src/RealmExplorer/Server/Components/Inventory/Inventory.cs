@@ -69,7 +69,7 @@ namespace RealmExplorer.Server.Components.Inventory
           
             // Slots with SlotType 0 are left out of both the count and the body, so the count byte
             // has to be computed from this filtered list.
-            var slots = InventorySlots.Where(s => s.SlotType != 0).ToList();
+            var slots = InventorySlots.Where(s => s.SlotType != InventorySlotType.Nothing).ToList();
             
             // Total slots
             message.Message.Write((byte)slots.Count);
@@ -79,7 +79,7 @@ namespace RealmExplorer.Server.Components.Inventory
                 message.Message.Write(slot.SlotType);
 
                 // Write slot components
-                if (slot.SlotType != 0)
+                if (slot.SlotType != InventorySlotType.Nothing)
                 {
                     // Find the item.
                     var item = EntityLayer.GetEntities(Aspect.All(typeof(Identity), typeof(Items.Item))).
