@@ -44,6 +44,21 @@ namespace RealmExplorer.Tests.BasicServer
       Assert.Equal(1, made.MaxClients);
       Assert.Equal("Default", made.ScriptsList.Single());
       Assert.True(File.Exists(Path.Combine(Path.Combine(realms, "5"), "Bans.xml")));
+
+      // With its port taken the realm does not start, and the program ends with the error.
+      TcpListener taken = new TcpListener(IPAddress.Any, made.Port);
+      taken.Start();
+      using (Process server = Start(configHome, "-realm 5", false))
+      {
+        bool ended = server.WaitForExit(30000);
+        taken.Stop();
+        if (!ended)
+        {
+          server.Kill();
+        }
+        Assert.True(ended);
+        Assert.Equal(1, server.ExitCode);
+      }
     }
 
     [Fact]
