@@ -135,7 +135,7 @@ namespace TerrainEngine {
         /// </summary>
         public ITerrainBlock GetBlock(int x, int y, int z)
         {
-            ITerrainBlock t = this[GetValue(ref x, 3), GetValue(ref y, 3), GetValue(ref z, 3)];
+            ITerrainBlock t = this[GetValue(ref x, 1), GetValue(ref y, 1), GetValue(ref z, 1)];
             if (t == this)
                 return this;
             else if (t != null)
@@ -315,7 +315,7 @@ namespace TerrainEngine {
             else
             {
                 ITerrainBlock b = GetAroundBlock(ref x, ref y, ref z);
-				if (b == null || b.HasRegisterVolume(x, y, z))
+				if (b == null || b.Voxels == null || b.HasRegisterVolume(x, y, z))
 					return false;
                 b.Voxels.GetByteAndFloat(x, y, z, ref Type, ref Volume);
             }
@@ -477,7 +477,7 @@ namespace TerrainEngine {
 
             }
             if (TopBlock != null)
-                return TopBlock.GetUpperHeight(ref Block, x, y, z, ref Type, null);
+                return TopBlock.GetUpperHeight(ref Block, x, 0, z, ref Type, null);
             return new Vector3(-1, -1, -1);
         }
 
@@ -778,7 +778,6 @@ namespace TerrainEngine {
                         if (LastType != CurrentType)
                             LastVolume = 0;
                         Vector3 tmp = new Vector3(-1, -1, -1);
-                        Type = CurrentType;
                         tmp.x = y;
                         tmp.y = InterpolateHeight(LastVolume, CurrentVolume) + y * Information.Scale + WorldPosition.y;
                         tmp.z = LastVolume;
@@ -787,7 +786,7 @@ namespace TerrainEngine {
                 }
             }
             if (TopBlock != null)
-                return TopBlock.GetTopUpperHeight(ref Block, x, y, z, ref Type, null);
+                return TopBlock.GetTopUpperHeight(ref Block, x, 0, z, ref Type, null);
             return new Vector3(-1, -1, -1);
         }
 
@@ -817,7 +816,6 @@ namespace TerrainEngine {
                         if (LastType != CurrentType)
                             LastVolume = 0;
                         Vector3 tmp = new Vector3(-1, -1, -1);
-                        Type = CurrentType;
                         tmp.x = y;
                         tmp.y = InterpolateHeight(LastVolume, CurrentVolume) + y * Information.Scale + WorldPosition.y;
                         tmp.z = LastVolume;
@@ -841,6 +839,7 @@ namespace TerrainEngine {
                 H = GetTopUpperHeight(ref Block, x, y + 1, z, ref Type, CustomData);
                 if (H.y == -1)
                     return GetTopLowerHeight(ref Block, x, y, z, ref Type, CustomData);
+                return H;
             }
             H = GetTopLowerHeight(ref Block, x, y, z, ref Type, CustomData);
             if (H.y == -1)

@@ -89,6 +89,52 @@ namespace RealmExplorer.Tests.Terrain
     }
 
     [Fact]
+    public void BlockStepsAndHeightSearchesReachTheBlockAboveAndTheTopSearchKeepsWhatItFound()
+    {
+      var server = StartServer(new ITerrainSave(), false);
+      try
+      {
+        var handlers = AddObject(server, 10, 1000, 10);
+        WaitFor(() => Count(handlers.Created) == 27);
+        TerrainBlockServer below = server.GetBlock(new VectorI3(0, 14, 0), false);
+        TerrainBlockServer ground = server.GetBlock(new VectorI3(0, 15, 0), false);
+        ITerrainBlock found = null;
+        byte type = 0;
+
+        Assert.Same(ground, below.GetBlock(0, 1, 0));
+        // Block y 14 is solid throughout, so the ground surface (world y 1000) is found in the block above.
+        Assert.InRange(below.GetUpperHeight(5, 0, 5, 0).y, 960f, 1024f);
+
+        // A hollow under solid voxels is a top surface: one in the block above, and two in this block
+        // above and below a buried point.
+        ground.Voxels.SetByteAndFloat(6, 3, 6, 0, 0);
+        Assert.Equal(3f, below.GetTopUpperHeight(ref found, 6, 0, 6, ref type).x);
+        Assert.Same(ground, found);
+        below.Voxels.SetByteAndFloat(5, 10, 5, 0, 0);
+        below.Voxels.SetByteAndFloat(5, 2, 5, 0, 0);
+        type = 0;
+        Assert.Equal(10f, below.GetTopLowerOrUpperHeight(ref found, 5, 5, 5, ref type).x);
+        Assert.Equal(below.Voxels.GetByte(5, 11, 5), type);
+        Assert.NotEqual(0, type);
+        type = 0;
+        Assert.Equal(2f, below.GetTopLowerHeight(ref found, 5, 5, 5, ref type).x);
+        Assert.Equal(below.Voxels.GetByte(5, 3, 5), type);
+
+        // A linked neighbour not yet generated holds no voxels and no fluid.
+        var empty = new TerrainBlockServer { Server = server };
+        empty.Init(server.Information, new VectorI3(0, 13, 0), 0);
+        var linked = new TerrainBlockServer { Server = server };
+        linked.Init(server.Information, new VectorI3(0, 12, 0), 0);
+        linked[1, 2, 1] = empty;
+        Assert.False(linked.HasFluid(5, server.Information.VoxelCountY, 5, 0.5f));
+      }
+      finally
+      {
+        server.Stop(false);
+      }
+    }
+
+    [Fact]
     public void VoxelEditIsAppliedAndReportedToTheOtherObjectsOnTheBlock()
     {
       var server = StartServer(new ITerrainSave(), true);
