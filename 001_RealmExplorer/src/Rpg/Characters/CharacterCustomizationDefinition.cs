@@ -33,8 +33,8 @@ namespace RealmExplorer.Rpg.Characters
 
 
     /// <summary>
-    /// Returns the first part definition matching gender, part and customization, or null when none
-    /// matches; throws if StyleKeyPartDefinitions is null.
+    /// Returns a copy of the style key of the first part definition matching gender, part and
+    /// customization, or null when none matches; throws if StyleKeyPartDefinitions is null.
     /// </summary>
     public StyleKey GetStyleKey(Gender gender, StyleKeyPart part, byte customization)
     {
@@ -45,7 +45,7 @@ namespace RealmExplorer.Rpg.Characters
       
       if (keyPart == null) return null;
       
-      return keyPart.StyleKey;
+      return new StyleKey(keyPart.StyleKey.Key, keyPart.StyleKey.Part, keyPart.StyleKey.Color, keyPart.StyleKey.Priority);
     }
 
     /// <summary>

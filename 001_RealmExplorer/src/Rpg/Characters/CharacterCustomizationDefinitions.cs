@@ -118,8 +118,7 @@ namespace RealmExplorer.Rpg.Characters
           case StyleKeyPart.Hair:
             key = definition.GetStyleKey(gender, part, hairCustomization);
 
-            // This sets the color on the StyleKey held by the definition itself, so the color
-            // stays on that shared instance for later calls.
+            // The key is a copy, so the color is not left on the definition for later calls.
             if (key != null) key.Color = hairColor;
 
             break;
