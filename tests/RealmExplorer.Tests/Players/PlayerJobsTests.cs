@@ -230,6 +230,17 @@ namespace RealmExplorer.Tests.Players
         player.InventoryOf(player.EntityId, s => s[grass].Quantity == 9);
         player.ContainerAction(basket, ContainerSplitDrop, 1, 0, 2);
         player.InventoryOf(basket, s => s[0].Quantity == 2 && s[1].Quantity == 3);
+
+        // An action left by a player who has gone is skipped, and the action after it still runs.
+        ulong gone;
+        using (GamePlayer bran = PlayerRealm.Enter(link, "Bran"))
+        {
+          gone = bran.EntityId;
+        }
+        AdminLink.Until(() => link.Server.GetEntity(gone) == null ? link : null, "Bran gone");
+        link.Server.GetComponent<RealmExplorer.Server.Components.Inventory.Container>(link.Server.GetEntity(basket)).Actions.Add(new ContainerAction { ActionType = ContainerActionType.PutInto, ActorId = gone });
+        player.ContainerAction(basket, ContainerSplit, 0, 2, 1);
+        player.InventoryOf(basket, s => s[0].Quantity == 1 && s[2].Quantity == 1);
       }
     }
 

@@ -59,11 +59,11 @@ namespace RealmExplorer.Server.Systems.Items
                     case ContainerActionType.TakeFrom:
                         Artemis.Entity pullingEntity = EntityLayer.GetEntity(action.ActorId);
                         if (pullingEntity == null)
-                            return;
+                            continue;
 
                         otherInventory = EntityLayer.GetComponent<InventoryComponent>(pullingEntity);
                         if (otherInventory == null)
-                            return;
+                            continue;
 
                         Artemis.Entity pullingItem = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (pullingItem != null)
@@ -72,11 +72,11 @@ namespace RealmExplorer.Server.Systems.Items
                     case ContainerActionType.PutInto:
                         Artemis.Entity receivingEntity = EntityLayer.GetEntity(action.ActorId);
                         if (receivingEntity == null)
-                            return;
+                            continue;
 
                         otherInventory = EntityLayer.GetComponent<InventoryComponent>(receivingEntity);
                         if (otherInventory == null)
-                            return;
+                            continue;
 
                         Artemis.Entity receivingItem = InventoryProcessor.GetItemEntityInSlot(otherInventory, action.SourceSlot);
                         if (receivingItem != null)
@@ -88,7 +88,7 @@ namespace RealmExplorer.Server.Systems.Items
                     case ContainerActionType.Close:
                         Artemis.Entity actor = EntityLayer.GetEntity(action.ActorId);
                         if (actor == null)
-                            return;
+                            continue;
                         inventory.Observers.Remove(actor);
                         break;
                     case ContainerActionType.Drop:
@@ -97,11 +97,11 @@ namespace RealmExplorer.Server.Systems.Items
                     case ContainerActionType.Equip:
                         Artemis.Entity receiverItemEntityAsStart = EntityLayer.GetEntity(action.ActorId);
                         if (receiverItemEntityAsStart == null)
-                            return;
+                            continue;
 
                         otherInventory = EntityLayer.GetComponent<InventoryComponent>(receiverItemEntityAsStart);
                         if (otherInventory == null)
-                            return;
+                            continue;
 
                         Artemis.Entity gainhItemEntity = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (gainhItemEntity != null)
@@ -115,11 +115,11 @@ namespace RealmExplorer.Server.Systems.Items
                     case ContainerActionType.SplitPutInto:
                         Artemis.Entity receiverItemEntityAsGain = EntityLayer.GetEntity(action.ActorId);
                         if (receiverItemEntityAsGain == null)
-                            return;
+                            continue;
 
                         otherInventory = EntityLayer.GetComponent<InventoryComponent>(receiverItemEntityAsGain);
                         if (otherInventory == null)
-                            return;
+                            continue;
 
                         Artemis.Entity harvestItemEntity = InventoryProcessor.GetItemEntityInSlot(otherInventory, action.SourceSlot);
                         if (harvestItemEntity != null)
@@ -128,11 +128,11 @@ namespace RealmExplorer.Server.Systems.Items
                     case ContainerActionType.SplitTakeFrom:
                         Artemis.Entity returningEntity = EntityLayer.GetEntity(action.ActorId);
                         if (returningEntity == null)
-                            return;
+                            continue;
 
                         otherInventory = EntityLayer.GetComponent<InventoryComponent>(returningEntity);
                         if (otherInventory == null)
-                            return;
+                            continue;
 
                         Artemis.Entity returningItem = InventoryProcessor.GetItemEntityInSlot(inventory, action.SourceSlot);
                         if (returningItem != null)
