@@ -6,8 +6,10 @@ using RealmExplorer.Network;
 using RealmExplorer.Rpg.Characters;
 using RealmExplorer.Rpg.Inventory;
 using RealmExplorer.Rpg.Items.Crafting;
+using RealmExplorer.Server.Administration;
 using RealmExplorer.Server.Components;
 using RealmExplorer.Server.Components.Items;
+using RealmExplorer.Server.Templates;
 using RealmExplorer.Tests.ServerAPI;
 using Xunit;
 
@@ -130,6 +132,24 @@ namespace RealmExplorer.Tests.Players
         PositionOf(link, bran, 0);
         ayla.Say("near");
         Assert.Equal("near", bran.Hear(c => c.SpeakerId == ayla.EntityId).Text);
+
+        // A command with an access mask runs only for an account in the realm's Admins list.
+        ayla.Say("/kick Bran");
+        ayla.Say("after");
+        Assert.Equal("after", bran.Hear(c => c.Text == "after" || c.Text.StartsWith("kicked")).Text);
+        link.Server.Settings.Admins.Add(new GameAdmin { AccountName = "singleplayer", Role = ServerAdminRole.Moderator });
+        ayla.Say("/kick Bran");
+        bran.Hear(c => c.Text == "kicked Bran");
+      }
+    }
+
+    /// <summary>A chat command for the realm's admins only.</summary>
+    [ChatCommand("kick", (ChatCommandPermissions)1)]
+    private sealed class KickCommand : ChatCommandTemplate
+    {
+      public override void Process(Entity speaker, string text)
+      {
+        TextMessenger.SendTalkMessage(speaker, "kicked " + text);
       }
     }
 

@@ -981,7 +981,11 @@ namespace RealmExplorer.Server.Network
 
             if (command != null && !string.IsNullOrEmpty(command.CommandName))
             {
-                var hasPermissions = true;
+                // A command with an access mask is for the realm's admins: the remote admin, or a
+                // player whose account is in the realm's Admins list.
+                var player = chatCommandData.Speaker as Player;
+                var hasPermissions = command.AccessMask == ChatCommandPermissions.None || chatCommandData.Speaker is RemoteServerAdmin ||
+                                     (player != null && Settings.Admins.Any(a => a.AccountName == player.Username));
                 if (hasPermissions)
                 {
                     command.Process(chatCommandData.SpeakerEntity, chatCommandData.CommandMessage);
